@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class BattleEffectContainer : AssetContainer
+{
+    public BattleEffectElement CreateEffect(BattleEffectName effectName, Transform parent)
+    {
+        // The enum's numeric value is used as the asset tag, so enum values must match the item
+        // tags.
+        GameObject go =  this.CreateAssetGO((int)effectName, parent);
+        BattleEffectElement effect = Util.GetComponent<BattleEffectElement>(go, true);
+
+        effect.Init();
+
+        return effect;
+    }
+}

@@ -1,0 +1,66 @@
+using Protocol;
+using Protocol.c2s;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FriendPOPInviWChatPanel : BasePopupPanel {
+    #region public properties
+
+    public Button BtnSure;
+    public Button BtnCancel;
+    public Button BtnBGCancel;
+    public InputField InputField;
+
+    #endregion
+
+    #region protected methods
+    protected override void InitEvent()
+    {
+        BtnSure.onClick.AddListener(OnBtnSure);
+        BtnCancel.onClick.AddListener(OnBtnCancel);
+        BtnBGCancel.onClick.AddListener(OnBtnCancel);
+        base.InitEvent();
+    }
+
+    public override void Show(bool show)
+    {
+        if (show)
+        {
+            UpdatePanel();
+        }
+        base.Show(show);
+    }
+    #endregion
+
+    #region private methods
+    void UpdatePanel()
+    {
+        InputField.text = "来与我大战三回合!";
+    }
+    #endregion
+
+    #region private event handlers
+
+    /// <summary>
+    /// Only checks the length, at most 30 characters, and does not close the popup or send
+    /// anything.
+    /// </summary>
+    void OnBtnSure()
+    {
+        if (InputField.text == null)
+        {
+            InputField.text = "来与我大战三回合!";
+        }
+        if (InputField.text.Length > 30)
+        {
+            UIManager.Instance.ShowDialogTips("输入字数不能超过30字!");
+            return;
+        }
+    }
+
+    void OnBtnCancel()
+    {
+        Show(false);
+    }
+    #endregion
+}

@@ -1,0 +1,179 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 排位赛能量计算逻辑类
+/// </summary>
+public class RankEnergyMag
+{
+    /// <summary>
+    /// Lazily created on first access to RankEnergyMsg; not thread-safe, so it is meant for
+    /// main-thread use.
+    /// </summary>
+    private static RankEnergyMag _rankEnergyMag;
+
+    public static RankEnergyMag RankEnergyMsg
+    {
+        get
+        {
+            if (_rankEnergyMag == null)
+            {
+                _rankEnergyMag = new RankEnergyMag();
+            }
+
+            return _rankEnergyMag;
+        }
+    }
+
+    public int PowerValue;
+
+    public RankEnergyMag()
+    {
+    }
+
+    /// <summary>
+    /// 计算能量
+    /// </summary>
+    public void DealPower()
+    {
+        // No stored recovery time means a first run, so energy starts at the maximum and the
+        // recovery time is set to now.
+        if (!PlayerPrefs.HasKey("powerMonth"))
+        {
+            NoteRecoverDate(System.DateTime.Now.Month, System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute);
+            PowerValue = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy;
+        }
+        else
+        {
+            // The year is taken from the current clock, so a recovery time stored late in one year
+            // and read early in the next lands in the wrong year. powerSec is never written by
+            // NoteRecoverDate, so it reads as 0.
+            DateTime restoreTime = new DateTime(System.DateTime.Now.Year, PlayerPrefs.GetInt("powerMonth"), PlayerPrefs.GetInt("powerDay"), PlayerPrefs.GetInt("powerHour"), PlayerPrefs.GetInt("powerMinute"), PlayerPrefs.GetInt("powerSec"));
+            // Once the stored recovery time has passed, energy counts as fully recovered.
+            if(DateTime.Compare(System.DateTime.Now, restoreTime) >= 0)
+            {
+                NoteRecoverDate(System.DateTime.Now.Month, System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute);
+                PowerValue = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy;
+            }
+            else
+            {
+                DateTime curData = new DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
+                bool isFindValidData = false;
+                int i = 1;
+                // Search limit in minutes. Each energy point takes 120 minutes, so with a maximum
+                // of 10 the limit is 1200.
+                int maxEnergyVal = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy * 120;
+                // Steps forward one minute at a time until now plus i minutes reaches the recovery
+                // time. i ends as the minutes left, capped at the limit.
+                while (!isFindValidData)
+                {
+                    if (DateTime.Compare(curData.AddMinutes(i * 1), restoreTime) >= 0)
+                    {
+                        isFindValidData = true;
+                    }
+                    else
+                    {
+                        i++;
+                    }
+
+                    if (i == maxEnergyVal)
+                    {
+                        isFindValidData = true;
+                    }
+                }
+
+                // Reaching the limit means the recovery time is at least a full refill away, so no
+                // energy has come back yet.
+                if (i == maxEnergyVal)
+                {
+                    PowerValue = 0;
+                }
+                else
+                {
+                    // Minutes already recovered, divided by 120 per point. For example, with a
+                    // maximum of 10 and 250 minutes left: (1200 - 250) / 120 = 7.
+                    int saveSec = (InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy * 120 - i);
+                    PowerValue = (saveSec) / 120;
+                }
+
+            }
+
+        }
+
+    }
+
+    /// <summary>
+    /// 消耗能量
+    /// </summary>
+    public bool CostPower()
+    {
+        // A non-positive maximum blocks spending. PowerValue is not checked here, so it can go
+        // below zero.
+        if (InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy <= 0)
+        {
+            return false;
+        }
+
+        if (PowerValue == InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy)
+        {
+            PowerValue --;
+        }
+        else
+        {
+            PowerValue --;
+        }
+        DealSaveData();
+        return true;
+    }
+
+    /// <summary>
+    /// 增加能量
+    /// </summary>
+    public void AddPower(int val)
+    {
+        PowerValue += val;
+
+        // Clamps to the maximum, so adding more than the missing energy is capped.
+        if (PowerValue >= InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy)
+        {
+            PowerValue = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy;
+        }
+        DealSaveData();
+    }
+
+    public void RefreshTimeBySceond()
+    {
+        
+    }
+
+    /// <summary>
+    /// 处理恢复时间存储
+    /// </summary>
+    private void DealSaveData()
+    {
+        // Named in seconds but used as minutes: each missing point adds 120 minutes. For example,
+        // 3 missing gives 360 minutes until full.
+        int remainSeconds = (InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy - PowerValue) * 120;
+        if (remainSeconds <= 0)
+        {
+            NoteRecoverDate(System.DateTime.Now.Month, System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute);
+        }
+        else
+        {
+            DateTime addedData = System.DateTime.Now.AddMinutes(remainSeconds);
+            NoteRecoverDate(addedData.Month, addedData.Day, addedData.Hour, addedData.Minute);
+        }
+
+    }
+    /// <summary>
+    /// Only month, day, hour and minute are stored. The year is rebuilt from the clock when the
+    /// value is read.
+    /// </summary>
+    private void NoteRecoverDate(int month, int day, int hour, int minute)
+    {
+        PlayerPrefs.SetInt("powerMonth", month);
+        PlayerPrefs.SetInt("powerDay", day);
+        PlayerPrefs.SetInt("powerHour", hour);
+        PlayerPrefs.SetInt("powerMinute", minute);
+    }
+}
