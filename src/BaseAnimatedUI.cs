@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using BB;
 
 [RequireComponent(typeof(UIWidgetAnimItem))]
 public abstract class BaseAnimatedUI : BaseUI

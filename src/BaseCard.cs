@@ -1,4 +1,3 @@
-using DYLogger;
 using UnityEngine;
 
 public class BaseCard : ImplMonoBehaviour

@@ -1,4 +1,3 @@
-using DYLogger;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using LitJson;
 using System;
 using SprotoType;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 using System.Linq;
 
 /// <summary>

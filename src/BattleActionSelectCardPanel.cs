@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GameConst;
-using Protocol.s2c;
+using static GameConst;
 
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameConst;
-using Protocol.s2c;
 
 /// <summary>
 /// Adds nothing to BattleOperationPanel.

@@ -1,6 +1,6 @@
 using DG.Tweening;
 using LitJson;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DYResAPI;
-using Protocol;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Utopia;
-using DY.Guide;
 
 /// <summary>
 /// 战斗区域
@@ -191,7 +187,7 @@ public class BattleArea3D : ImplMonoBehaviour
     {
         BattleCard3D card;
         BattleCard3DPosAnchor cardAnchor;
-        BattleController controllder = Game.Controller;
+        BattleSceneController3D controllder = Game.Controller;
         if (!controllder.GetCard(cardInfo.CardID, out card))
         {
             cardAnchor = this.GetEmptyCardPosAnchor(true);
@@ -555,7 +551,7 @@ public class BattleArea3D : ImplMonoBehaviour
         this._targetArrow.UserData = card;
 
         Game.Controller.AnimateController.TweenCardUpToFocus(card);
-        DY.Guide.GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.kOnShowBattleTargetArrow);
+        GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.kOnShowBattleTargetArrow);
     }
 
     public void HideBattleTargetArrow()
@@ -569,7 +565,7 @@ public class BattleArea3D : ImplMonoBehaviour
             }
             this._targetArrow.KillEffect();
         }
-        DY.Guide.GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.kOnHideBattleTargetArrow);
+        GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.kOnHideBattleTargetArrow);
     }
 
     /// <summary>

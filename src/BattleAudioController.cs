@@ -1,9 +1,5 @@
-using Protocol;
-using Protocol.s2c;
+using static Protocol.s2c;
 using UnityEngine;
-using DANCER;
-using DYResAPI;
-using DY.Guide;
 
 public class BattleAudioController : ImplMonoBehaviour
 {

@@ -1,8 +1,3 @@
-using GameConst;
-using Logic.Camp.Utils;
-using Logic.UIs;
-using Logic.UIs.UIDefine;
-using Protocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Protocol.s2c;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,7 @@
 using LitJson;
 using System;
 using SprotoType;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DYFrameWork;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;

@@ -2,7 +2,7 @@ using LitJson;
 using System;
 using System.Collections.Generic;
 using SprotoType;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 
 /// <summary>
 /// 对战事件信息.

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using UnityEngine.UI;
-using GameConst;
+using static GameConst;
 /// <summary>
 /// One battlefield row: shows its cards and total power and can itself be hovered, clicked and
 /// selected as a target.

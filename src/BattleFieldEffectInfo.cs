@@ -1,6 +1,6 @@
 using System;
 using SprotoType;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 
 /// <summary>
 /// 对战分路效果信息.

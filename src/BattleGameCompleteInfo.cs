@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using SprotoType;
-using SprotoType.s2c;
+using static SprotoType.s2c;
 
 /// <summary>
 /// 对战结束信息.

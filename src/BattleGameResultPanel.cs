@@ -1,4 +1,4 @@
-using GameConst;
+using static GameConst;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

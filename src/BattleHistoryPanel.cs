@@ -3,25 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using Logic.UIs;
-using Logic.UIs.UIDefine;
-using BY;
-using DYLogger;
-using Event;
-using Game;
-using GameConst;
-using GameEvent;
-using Logic.Camp.Utils;
-using Net;
-using Notice;
-using Protocol;
-using RPC;
-using SprotoPackage;
 using SprotoType;
-using Logic.Resolution;
-using ProtocolDefine;
 using DG.Tweening.Core;
-using AssetFunc;
 
 /// <summary>
 /// Side panel that keeps a rolling list of played cards and round lines, newest on top, plus

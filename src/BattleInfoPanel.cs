@@ -1,8 +1,5 @@
 using DG.Tweening;
-using GameConst;
 
-using Logic.UIs;
-using Logic.UIs.UIDefine;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

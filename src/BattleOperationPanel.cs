@@ -1,8 +1,7 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using GameConst;
-using Protocol.s2c;
+using static Protocol.s2c;
 
 /// <summary>
 /// Base for battle operation panels: tip text, the round countdown and card selection passed to the

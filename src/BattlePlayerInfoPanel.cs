@@ -1,6 +1,3 @@
-using Logic.UIs;
-using Logic.UIs.UIDefine;
-using SprotoPackage;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using DG.Tweening;
-using Protocol.s2c;
+using static Protocol.s2c;
 using SprotoType;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using BM;
 using UnityEngine.UI;
 
 public class BattleRecordMgr : Manager

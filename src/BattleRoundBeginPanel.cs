@@ -1,5 +1,5 @@
 using DG.Tweening;
-using Protocol.s2c;
+using static Protocol.s2c;
 using UnityEngine;
 using UnityEngine.UI;
 

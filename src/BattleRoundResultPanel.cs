@@ -1,5 +1,5 @@
 using DG.Tweening;
-using Protocol.s2c;
+using static Protocol.s2c;
 using System;
 using System.Collections.Generic;
 using TMPro;

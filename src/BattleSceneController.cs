@@ -1,4 +1,3 @@
-using Protocol;
 using DG.Tweening;
 using SprotoType;
 using System;

@@ -5,7 +5,6 @@ using System.Linq;
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
-using Protocol;
 using SprotoType;
 
 /// <summary>

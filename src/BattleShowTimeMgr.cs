@@ -1,4 +1,3 @@
-using Logic.Camp.Utils;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,3 @@
-using Logic.Camp.Utils;
-using Logic.UIs;
-using Logic.UIs.UIDefine;
 using UnityEngine;
 using UnityEngine.UI;
 

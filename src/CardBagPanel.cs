@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Logic;
-using Protocol.c2s;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;

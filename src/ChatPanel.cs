@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DYEngine;
-using DYEngine.DYLinq;
-using Protocol;
-using Protocol.c2s;
-using Protocol.s2c;
+using static Protocol.s2c;
 using UnityEngine;
 using UnityEngine.UI;
 

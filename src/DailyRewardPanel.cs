@@ -1,5 +1,5 @@
-using Protocol.s2c;
-using SprotoType.c2s;
+using static Protocol.s2c;
+using static SprotoType.c2s;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -5,8 +5,8 @@ using System;
 using System.Collections.Generic;
 using Sproto;
 using SprotoType;
-using SprotoType.c2s;
-using Protocol.s2c;
+using static SprotoType.c2s;
+using static Protocol.s2c;
 
 /// <summary>
 /// Confirm popup for crafting or breaking down one card. It shows the owned count, the duplicate

@@ -1,9 +1,8 @@
 using UnityEngine.UI;
-using Protocol;
-using Protocol.s2c;
+using static Protocol.s2c;
 using Sproto;
 using SprotoType;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LitJson;
-using Protocol;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,8 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DYLogger = DYLogger;
 using Sproto;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 
 /// <summary>
 /// Popup offered when leaving deck editing. Closing it returns to the deck card-set layout.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DYLogger = DYLogger;
 
 /// <summary>
 /// Lets the player pick one of three factions for a new deck before recommended cards are shown.

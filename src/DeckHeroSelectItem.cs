@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DYLogger = DYLogger;
 
 /// <summary>
 /// One leader card in the selection grid, with marks for selected and unavailable.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DYLogger;
 using UnityEngine;
 using UnityEngine.UI;
 

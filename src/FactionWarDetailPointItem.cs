@@ -1,4 +1,3 @@
-using CSProtocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
-using CSProtocol;
-using GameConst;
+using static GameConst;
 using System.Collections.Generic;
-using Protocol.s2c;
+using static Protocol.s2c;
 using Sproto;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,5 +1,4 @@
-using CSProtocol;
-using GameConst;
+using static GameConst;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

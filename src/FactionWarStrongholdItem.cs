@@ -1,5 +1,3 @@
-using Protocol;
-using Protocol.c2s;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

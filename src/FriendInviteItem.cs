@@ -1,7 +1,5 @@
-using Protocol;
 using UnityEngine.UI;
 using UnityEngine;
-using DYEngine;
 
 public class FriendInviteItem : FriendBaseItem
 {

@@ -1,4 +1,3 @@
-using DYEngine;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,3 @@
-using Protocol;
-using Protocol.c2s;
 using UnityEngine;
 using UnityEngine.UI;
 

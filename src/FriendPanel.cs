@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using Protocol;
-using Protocol.s2c;
+using static Protocol.s2c;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;

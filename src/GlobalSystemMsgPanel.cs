@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Protocol.s2c;
+using static Protocol.s2c;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,11 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Logic.UIs;
-using Logic.UIs.UIDefine;
-using DYLogger;
-using Logic.Camp.Utils;
-using Protocol;
 
 //历史记录中的卡牌显示
 public class HistoryCardContentItem : BaseUI {

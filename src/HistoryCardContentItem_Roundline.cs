@@ -1,11 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Logic.UIs;
-using Logic.UIs.UIDefine;
-using Logic.Camp.Utils;
-using Protocol;
-using BY;
 
 //回合隔离的显示
 public class HistoryCardContentItem_Roundline : BaseUI {

@@ -1,4 +1,3 @@
-using Protocol.s2c;
 using SprotoType;
 using UnityEngine;
 using UnityEngine.UI;

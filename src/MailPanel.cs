@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Protocol.s2c;
+using static Protocol.s2c;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Protocol;
-using Protocol.c2s;
 using SprotoType;
 
 /// <summary>

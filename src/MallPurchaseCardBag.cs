@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Protocol;
-using Protocol.c2s;
 using SprotoType;
 
 #region MallPurchaseCardBag

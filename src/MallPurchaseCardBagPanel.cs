@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Protocol;
-using Protocol.c2s;
-using Protocol.s2c;
+using static Protocol.s2c;
 using SprotoType;
 
 /// <summary>

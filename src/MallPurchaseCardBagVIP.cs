@@ -1,5 +1,4 @@
-using Protocol;
-using Protocol.s2c;
+using static Protocol.s2c;
 using SprotoType;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using Protocol.s2c;
+using static Protocol.s2c;
 
 /// <summary>
 /// Match-accept dialog. Counts down the timeout and tracks each player's confirm state for normal

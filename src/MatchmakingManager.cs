@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol.s2c;
-using Protocol.c2s;
+using static Protocol.s2c;
+using static Protocol.c2s;
 
 /// <summary>
 /// Singleton that sends casual, ranked and tournament matchmaking requests. Queue state changes

@@ -1,5 +1,5 @@
 using DG.Tweening;
-using Protocol;
+using static Protocol;
 using UnityEngine;
 using UnityEngine.UI;
 

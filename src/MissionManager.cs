@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LitJson;
 using SprotoType;
 using Sproto;
-using DYLogger;
 
 public class RankingTableItem
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using DYUnity;
-using GameData;
 using Sproto;
 
 public class PaymentInfo

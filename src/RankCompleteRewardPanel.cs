@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Protocol;
+using static Protocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Protocol.s2c;
+using static Protocol.s2c;
 using SprotoType;
 using UnityEngine.UI;
 using c2s = SprotoType.c2s;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using SprotoType.c2s;
 
 /// <summary>
 /// Shows the ranked trophy, level number and star rows, and queues star-gain animations so each

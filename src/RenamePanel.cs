@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SprotoType.c2s;
+using static SprotoType.c2s;
 
 public class RenamePanel : BasePopupPanel {
     public InputField NameInputField;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Protocol.s2c;
+using static Protocol.s2c;
 
 /// <summary>
 /// Daily sign-in popup: spins the prize wheel to the slot matching the server-granted reward, then

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SprotoType.c2s;
 
 public class TopRankingItem : BaseUI {
 
