@@ -63,7 +63,7 @@ public class BaseDescCard : BaseUI
         CardWidegt.UpdateCollectionRank(CardCollectionRankContainer, info.CollectionRank);
         CardWidegt.UpdateKeyWord(CardKeywordContainer, info.KeywordList);
         // The spy mark shows only when Spy is the card's sole role.
-        SetSpyMark(info.Role.Count == 1 && info.Role[0] == (int)GameConst.CardRole.kSpy);
+        SetSpyMark(info.Role.Count == 1 && info.Role[0] == GameConst.CARD_ROLE_DISLOYAL);
 
         // CardInfo is set only after all the widgets are filled; DescCard reads its CardType to
         // decide whether this widget can be reused.

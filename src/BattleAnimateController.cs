@@ -450,7 +450,7 @@ public class BattleAnimateController : ImplMonoBehaviour
     {
         var cardPosAnchor = card.CardPosAnchor;
         // 如果卡牌的拥有者挂载的地点不在手牌区, 则进行变更
-        if (cardPosAnchor.OwnedArea.AreaType != GameConst.ContainerAreaType.kHand)
+        if (cardPosAnchor.OwnedArea.AreaType != BattleAreaType.kHand)
         {
             _controller.AddProcessCard(card);
 

@@ -87,7 +87,7 @@ public class BattleBaseCard3D : BaseUI {
                 // A kNone type clears the container but keeps the old avatar reference, so the
                 // next update compares against a destroyed avatar.
                 Util.ClearChild(CardContainer);
-                if (cardInfo.CardType != GameConst.CardType.kNone)
+                if (cardInfo.CardType != GameConst.CardType.kUnknow)
                 {
                     _baseCardAvtar = CreateCard(cardInfo, CardContainer);
                 }
@@ -96,7 +96,7 @@ public class BattleBaseCard3D : BaseUI {
         else
         {
             Util.ClearChild(CardContainer);
-            if (cardInfo.CardType != GameConst.CardType.kNone)
+            if (cardInfo.CardType != GameConst.CardType.kUnknow)
             {
                 _baseCardAvtar = CreateCard(cardInfo, CardContainer);
             }

@@ -108,7 +108,7 @@ public class BattleCard : BaseCard
         var isHideCardBg = false;
         switch (_area.AreaType)
         {
-            case BattleAreaType.NotBattleArea:
+            case BattleAreaType.kHand:
                 isHideCardBg = info.CardTag == 0;
                 break;
             case BattleAreaType.kBattleField:
@@ -118,7 +118,7 @@ public class BattleCard : BaseCard
         CardBGMarkGO.SetActive(isHideCardBg);
 
 
-        if (_area.AreaType == BattleAreaType.NotBattleArea)
+        if (_area.AreaType == BattleAreaType.kHand)
         {
             name = string.Format("Handcard(ID:{0})", info.CardID);
         }
@@ -128,7 +128,7 @@ public class BattleCard : BaseCard
         }
 
         // The revealed marker only appears for hand cards that are visible to all.
-        RevealedMarkGO.SetActive(_area.AreaType == BattleAreaType.NotBattleArea && info.AllSee);
+        RevealedMarkGO.SetActive(_area.AreaType == BattleAreaType.kHand && info.AllSee);
 
         _cardInfo = info;
     }
@@ -171,7 +171,7 @@ public class BattleCard : BaseCard
     /// </summary>
     protected bool CheckSelectable(Vector2 endPos)
     {
-        if (_area.AreaType == BattleAreaType.NotBattleArea)
+        if (_area.AreaType == BattleAreaType.kHand)
         {
             // 不是按压状态
             if (!_isPressing)
@@ -207,7 +207,7 @@ public class BattleCard : BaseCard
     /// </summary>
     protected void CheckPlayCard(Vector2 screenPos)
     {
-        if (_area.AreaType != BattleAreaType.NotBattleArea)
+        if (_area.AreaType != BattleAreaType.kHand)
         {
             return;
         }
@@ -241,7 +241,7 @@ public class BattleCard : BaseCard
         }
         // A stratagem released off the hand, whether over no area or over a field it cannot use,
         // is played without a target.
-        if (dropArea == null || dropArea.AreaType != BattleAreaType.NotBattleArea)
+        if (dropArea == null || dropArea.AreaType != BattleAreaType.kHand)
         {
             if (CardInfo.CardType == GameConst.CardType.kStratagem)
             {
@@ -286,7 +286,7 @@ public class BattleCard : BaseCard
 
         switch (_area.AreaType)
         {
-            case BattleAreaType.NotBattleArea:
+            case BattleAreaType.kHand:
                 {
                     if (focus)
                     {
@@ -362,7 +362,7 @@ public class BattleCard : BaseCard
 
         // Hand hover only matters while some card is focused and none is selected yet. Leaving the
         // card while dragging upward selects it.
-        if (_area.AreaType == BattleAreaType.NotBattleArea)
+        if (_area.AreaType == BattleAreaType.kHand)
         {
             if (!_area.IsFocusingCard)
             {

@@ -105,7 +105,7 @@ public class BattleCard3D : BattleBaseCard3D {
 	private BattleEffectElement _cachedAmbushEffect;
 	private BattleEffectGroup _effectGroup;
 	
-	private GameConst.CardFaction _cachedDeckFaction = GameConst.CardFaction.kNone;
+	private GameConst.CardFaction _cachedDeckFaction = GameConst.CardFaction.kUnknow;
 	private Tweener _rotationTweener;
 	private List<BattleEffectElement> _cachedKeywordEffectList = new List<BattleEffectElement>();
 	private List<Dictionary<GameConst.CardType, GameObject>> _cachedSelectEffectGODicList;
@@ -730,10 +730,10 @@ public class BattleCard3D : BattleBaseCard3D {
 		BattleCardAnimStat cardAnimStat = BattleCardAnimStat.kUnknow;
 		if (_area.AreaType == BattleAreaType.kHand) {
 			cardAnimStat = focus ? 
-				(_area.AreaPlayerInfo.PlayerID == InfoManager.Instance.PlayerID ? BattleCardAnimStat.kHand_focus : BattleCardAnimStat.kHand_focus_enemy) : 
-				BattleCardAnimStat.kHand_normal;
+				(_area.AreaPlayerInfo.PlayerID == InfoManager.Instance.PlayerID ? BattleCardAnimStat.kLargeInHand : BattleCardAnimStat.kLargeInHandEnemy) : 
+				BattleCardAnimStat.kHand;
 		} else if (_area.AreaType == BattleAreaType.kBattleField) {
-			cardAnimStat = focus ? BattleCardAnimStat.kField_focus : BattleCardAnimStat.kField_normal;
+			cardAnimStat = focus ? BattleCardAnimStat.kLargeInBattleField : BattleCardAnimStat.kBattleField;
 		}
 		SetCardAnimStat(cardAnimStat);
 	}

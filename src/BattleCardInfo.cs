@@ -226,7 +226,7 @@ public struct BattleCardInfo
         // The camp is worked out from the keeper against the local player at build time, not from
         // SidePlayerID; a later change of the local player ID does not update it.
         CardCamp = CardKepper == InfoManager.Instance.PlayerID
-            ? CampType.kSelfCamp : CampType.kEnemyCamp;
+            ? CampType.kSelf : CampType.kEnemy;
     }
 
     /// <summary>

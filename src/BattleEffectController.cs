@@ -384,7 +384,7 @@ public class BattleEffectController : ImplMonoBehaviour
             // Cards with the banish keyword use the from-deck destroy effect. All others use the
             // normal one.
             destroyEffectName = card.CardInfo.KeywordList.Contains(GameConst.CardKeyWord.kBannish) ?
-                BattleEffectName.kDestroyFromDeck : BattleEffectName.kDestroy;
+                BattleEffectName.kBannishCard : BattleEffectName.kDestroyCard;
 
         }
 
@@ -871,10 +871,10 @@ public class BattleEffectController : ImplMonoBehaviour
         // round mark is killed before the new one is cached, so only one mark exists at a time.
         _controller.AnimateController.BattleEmptyAnimEnQueue(StartRoundEffectMaxDuration, (data)=> {
             bool isSelfData = (bool)data;
-            ShowEffect(isSelfData ? BattleEffectName.kActiveRoundSelf : BattleEffectName.kActiveRoundEnemy, this.transform, false, false);
+            ShowEffect(isSelfData ? BattleEffectName.kStartRound : BattleEffectName.kStartRound_enemy, this.transform, false, false);
             //kill last round effect, show new mark effect
             KillStartRoundEffect();
-            _cachedStartRoundMarkEffect = ShowEffect(isSelfData ? BattleEffectName.kRoundMarkSelf : BattleEffectName.kRoundMarkEnemy, this.transform, false, false);
+            _cachedStartRoundMarkEffect = ShowEffect(isSelfData ? BattleEffectName.kStartRoundMark : BattleEffectName.kStartRoundMarkEnemy, this.transform, false, false);
 
             EventDispatcher.Instance.DispatchEvent((int)ComEvent.HideRoundArrow);
         }, isSelf);

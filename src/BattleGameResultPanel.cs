@@ -95,7 +95,7 @@ public class BattleGameResultPanel : BaseUI
     public override void Show(bool show)
     {
         base.Show(show);
-        GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.kShowBattleGameResult : GuideTriggerEventType.kHideBattleGameResult);
+        GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.kOnShowBattleGameResultPanel : GuideTriggerEventType.kOnHideBattleGameResultPanel);
     }
 
     private void ShowGameResultMark(bool show)

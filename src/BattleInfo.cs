@@ -32,7 +32,7 @@ public class BattleInfo
 	// Battle
 	private int _startGameTimeStamp = 0;
 
-	private GameConst.GameMode _gameMode = GameConst.GameMode.kNormal;
+	private GameConst.GameMode _gameMode = GameConst.GameMode.kMatchmakingNormal;
 
 	// Round
 	private int _roundTimeout = 0;
@@ -474,7 +474,7 @@ public class BattleInfo
 	
 	public bool HasFieldEffect(string fieldEffectTag, CampType camp, GameConst.BattleFieldType fieldType)
 	{
-		BattleFieldTargetInfo targetInfo = new BattleFieldTargetInfo(camp == CampType.CampSelf ? PlayerInfoSelf.PlayerID : PlayerInfoEnemy.PlayerID, fieldType);
+		BattleFieldTargetInfo targetInfo = new BattleFieldTargetInfo(camp == CampType.kSelf ? PlayerInfoSelf.PlayerID : PlayerInfoEnemy.PlayerID, fieldType);
 		return HasFieldEffect(fieldEffectTag, targetInfo);
 	}
 
@@ -578,7 +578,7 @@ public class BattleInfo
 		}
 		
 		List<BattleCardInfo> result = new List<BattleCardInfo>();
-		BattlePlayerInfo playerInfo = camp == CampType.CampSelf ? PlayerInfoSelf : PlayerInfoEnemy;
+		BattlePlayerInfo playerInfo = camp == CampType.kSelf ? PlayerInfoSelf : PlayerInfoEnemy;
 
 		List<BattleCardInfo> temp = null;
 		if (area == GameConst.CardArea.kProcessArea)

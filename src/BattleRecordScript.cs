@@ -374,12 +374,12 @@ public class BattleRecordPlayer
     {
         // Removing first keeps repeated InitEvent calls from adding the handler twice.
         RemoveEvent();
-        EventDispatcher.Instance.RegistEvent((int)EventID.FinishLoadScene, OnFinishLoadScene);
+        EventDispatcher.Instance.RegistEvent((int)EventID.LOAD_SCENE_FINISH, OnFinishLoadScene);
     }
 
     private void RemoveEvent()
     {
-        EventDispatcher.Instance.RemoveEvent((int)EventID.FinishLoadScene, OnFinishLoadScene);
+        EventDispatcher.Instance.RemoveEvent((int)EventID.LOAD_SCENE_FINISH, OnFinishLoadScene);
     }
 
     public void PlayBattleRecord(BattleRecordData recordData)

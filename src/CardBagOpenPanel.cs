@@ -141,7 +141,7 @@ public class CardBagOpenPanel : BaseUI {
 	
 	public override void Show (bool show) {
 		base.Show(show);
-		GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.CardBagOpenPanelShown : GuideTriggerEventType.CardBagOpenPanelClose);
+		GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.kOnShowCardBagOpenPanel : GuideTriggerEventType.kOnHideCardBagOpenPanel);
 	}
 	
 	/// <summary>

@@ -36,7 +36,7 @@ public class CardBagPanel : BasePopupPanel {
 			UpdatePanel();
 		}
 		base.Show(show);
-		GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.CardBagPanelShown : GuideTriggerEventType.CardBagPanelClose);
+		GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.kOnShowCardBagPanel : GuideTriggerEventType.kOnHideCardBagPanel);
 	}
 	
 	private void UpdatePanel() {

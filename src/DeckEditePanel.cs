@@ -197,7 +197,7 @@ public class DeckEditePanel : BaseUI {
     public override void Show(bool show) {
         base.Show(show);
         GuideManager.Instance.DispatchGuideTriggerEvent(
-            show ? GuideTriggerEventType.ShowUICompleted : GuideTriggerEventType.CloseUICompleted);
+            show ? GuideTriggerEventType.kOnShowDeckEditePanel : GuideTriggerEventType.kOnHideDeckEditePanel);
     }
 
     /// <summary>

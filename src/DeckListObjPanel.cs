@@ -65,7 +65,7 @@ public class DeckListObjPanel : BaseUI
 
         base.Show(show);
 
-        GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.DeckPanelOpen : GuideTriggerEventType.DeckPanelClose);
+        GuideManager.Instance.DispatchGuideTriggerEvent(show ? GuideTriggerEventType.kOnShowDeckListPanel : GuideTriggerEventType.kOnHideDeckListPanel);
     }
 
     /// <summary>

@@ -82,7 +82,7 @@ public class DescCard : BaseUI
         {
             BaseDescCard card = null;
             // kNone creates nothing, so _baseDescCard becomes null and the old widget is hidden.
-            if (info.CardType != GameConst.CardType.kNone)
+            if (info.CardType != GameConst.CardType.kUnknow)
             {
                 if (!_cachedBaseCardDic.TryGetValue(info.CardType, out card))
                 {

@@ -227,7 +227,7 @@ public class DrawOrangeCardPanel : BasePopupPanel
 
     private void OnLongPressCardFragment()
     {
-        var itemInfo = new SystemItemInfo((int)Protocol.SystemConst.GoodsTypes.kCardFragment,
+        var itemInfo = new SystemItemInfo(GameConst.ITEM_MONEY_CARD_FRAGMENT,
             InfoManager.Instance.CurPlayerInfo.CardFragment);
         UIManager.Instance.ShowUI<GeneralItemDescPanel>(true, itemInfo, CardFragmentMarkGO.transform as RectTransform);
     }

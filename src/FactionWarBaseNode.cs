@@ -85,7 +85,7 @@ public class FactionWarBaseNode
                 // Entries with an unknown tag are logged and skipped; a duplicate tag makes
                 // Dictionary.Add throw.
                 effect = (GameConst.FactionWarEffect)Util.GetJsonData(ed, kEffectTag, 0);
-                if (effect == GameConst.FactionWarEffect.kNone)
+                if (effect == GameConst.FactionWarEffect.kUnknow)
                 {
                     DYLogger.LogError("init FactionWarBaseNode fail, get effect unknow " + ID);
                     continue;

@@ -181,7 +181,7 @@ public class FactionWarOperater
         GameConst.FactionWarEffect effect;
         // Only owned nodes apply their own effects, and only kCapital and kDefence pass the filter
         // below.
-        if (node.Data.Faction != GameConst.CardFaction.kNone)
+        if (node.Data.Faction != GameConst.CardFaction.kUnknow)
         {
             bool isCapital = false;
             for (int i = node.Data.EffectList.Count - 1; i >= 0; --i)
@@ -217,7 +217,7 @@ public class FactionWarOperater
         {
             effect = GameConst.FactionWarEffect.kDefenceMassive;
             if (edgeNode.VexNode.Data.Faction == node.Data.Faction
-                && edgeNode.VexNode.Data.Faction != GameConst.CardFaction.kNone
+                && edgeNode.VexNode.Data.Faction != GameConst.CardFaction.kUnknow
                 && edgeNode.VexNode.Data.EffectList.Contains(effect))
             {
                 l.Add(new FactionWarEffectingEffect(edgeNode.VexNode, effect));
@@ -225,7 +225,7 @@ public class FactionWarOperater
 
             effect = GameConst.FactionWarEffect.kPillageMassive;
             if (edgeNode.VexNode.Data.Faction != node.Data.Faction
-                && edgeNode.VexNode.Data.Faction != GameConst.CardFaction.kNone
+                && edgeNode.VexNode.Data.Faction != GameConst.CardFaction.kUnknow
                 && edgeNode.VexNode.Data.EffectList.Contains(effect))
             {
                 l.Add(new FactionWarEffectingEffect(edgeNode.VexNode, effect));
@@ -243,7 +243,7 @@ public class FactionWarOperater
         #region 检查自身检验性质
 
         if (hasNoneFaction 
-            && node.Data.Faction != GameConst.CardFaction.kNone
+            && node.Data.Faction != GameConst.CardFaction.kUnknow
             && node.Data.EffectList.Contains(GameConst.FactionWarEffect.kEnclave))
         {
             l.Add(new FactionWarEffectingEffect(node, GameConst.FactionWarEffect.kEnclave));

@@ -19,7 +19,7 @@ public class FactionWarPointInfo : IComparable<FactionWarPointInfo>
     public FactionWarPointInfo(LitJson.JsonData condigData)
     {
         Faction = (GameConst.CardFaction)Util.GetJsonData(condigData, "faction", 0);
-        if (Faction == GameConst.CardFaction.kNone)
+        if (Faction == GameConst.CardFaction.kUnknow)
         {
             // Logged only; the entry is still created with faction kNone.
             DYLogger.LogError("init FactionWarBaseNode fail, get faction unknow");

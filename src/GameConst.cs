@@ -178,6 +178,17 @@ public static class GameConst
         None,
         kCopper=1,
         kGold,
+        CardDust = ITEM_MONEY_DUST,     //粉尘
+        CardStone = ITEM_MONEY_STONE,   //石头
+    }
+
+    /// <summary>
+    /// 商店购买结果，kSucceed matches the server's success code 1.
+    /// </summary>
+    public enum ShopResult
+    {
+        kUnknow = 0,
+        kSucceed = 1,
     }
 
     public enum ShopPurchseType
@@ -212,7 +223,8 @@ public static class GameConst
         kFriendly = 2,
         kMatchmakingTournamenet = 3,
         kMatchmakingRanking = 4,
-        kMatchmakingSolo = 5
+        kMatchmakingSolo = 5,
+        NormalScoreBattle = 6       //积分战（无每日奖励）
     }
 
     public enum FactionWarEffect

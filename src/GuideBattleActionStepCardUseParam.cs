@@ -83,7 +83,7 @@ public class GuideBattleActionStepCardUseParam : GuideElementExtraParams
 
         }
         // kInvalid accepts any use field, and args[3] is not read then.
-        if (UseField != GameConst.BattleFieldType.kInvalid)
+        if (UseField != GameConst.BattleFieldType.kUnknow)
         {
             GameConst.BattleFieldType useField = (GameConst.BattleFieldType)args[3];
             if (UseField != useField)

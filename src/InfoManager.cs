@@ -323,12 +323,12 @@ public class InfoManager : Manager
 			{
 				if (info.RewardCopper > 0)
 				{
-					_dailyRewardInfoList.Add(new SystemItemInfo((int)GameConst.MoneyType.Copper, info.RewardCopper));
+					_dailyRewardInfoList.Add(new SystemItemInfo((int)GameConst.MoneyType.kCopper, info.RewardCopper));
 				}
 
 				if (info.RewardGold > 0)
 				{
-					_dailyRewardInfoList.Add(new SystemItemInfo((int)GameConst.MoneyType.Gold, info.RewardGold));
+					_dailyRewardInfoList.Add(new SystemItemInfo((int)GameConst.MoneyType.kGold, info.RewardGold));
 				}
 
 				if (info.RewardDust > 0)

@@ -451,7 +451,7 @@ public class MainSceneController : BaseSceneController
 		// The loser guide only follows a finished non-solo match the player did not win; kNone
 		// means no match has been completed since login.
 		var gcInfo = BattleManager.Instance.PrevGameCompleteInfo;
-		if(GameConst.GameMode.kNone == gcInfo.CompleteGameMode) {
+		if(GameConst.GameMode.kUnknow == gcInfo.CompleteGameMode) {
 			return;
 		}
 		if(gcInfo.CompleteGameMode == GameConst.GameMode.kMatchmakingSolo) {

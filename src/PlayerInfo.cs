@@ -208,15 +208,15 @@ public class PlayerInfo : PlayerBaseInfo
     {
         if (UnlockMissionLevel.Count <= 0)
             return false;
-        if (chapter == SingleModeChapter.None)
+        if (chapter == SingleModeChapter.kNone)
             return false;
         switch (chapter)
         {
-            case SingleModeChapter.ShuChapter:
+            case SingleModeChapter.kShu:
                 return GetFactionEXP(3) == MissionMaxEXP;
-            case SingleModeChapter.WuChapter:
+            case SingleModeChapter.kWu:
                 return GetFactionEXP(1) == MissionMaxEXP;
-            case SingleModeChapter.WeiChapter:
+            case SingleModeChapter.kWei:
                 return GetFactionEXP(2) == MissionMaxEXP;
         }
         return false;

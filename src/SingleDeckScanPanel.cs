@@ -263,7 +263,7 @@ public class SingleDeckScanPanel : BaseUI {
 	{
 		// Tutorial levels go through the guide battle and remember the level only if that battle
 		// starts; other chapters need an unlock check first.
-		if (curData.kChapter ==SingleModeChapter.kTutorial) {
+		if (curData.kChapter ==SingleModeChapter.kNewBie) {
 			if (GuideManager.Instance.StartGuideBattle((GuideConst.GuideBattleLevel)curData.kMissonOrder)) {
 				InfoManager.Instance.SetPrevSingleModeData (curData);
 			}

@@ -10,6 +10,7 @@ namespace SprotoType
 			public partial class response : SprotoTypeBase
 			{
 				static int max_field_count = 1;
+				private bool _result;
 				public bool result {
 					get { return _result; }
 					// Assigning any value, including false, marks field 0 as present. This lets

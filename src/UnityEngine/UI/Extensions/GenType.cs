@@ -192,6 +192,8 @@ public enum Scene
         kGoldUnitCardUse, //金卡对战卡使用效果
         kGoldStraCardUse, //金卡计谋卡使用效果
         kWeatherSunDay,//晴天
+        kImprovedEffect,//金卡上场效果
+        kDeployEffect,//卡牌上场效果
     }//特效名称
 
     /// <summary>

@@ -1,0 +1,62 @@
+// Stand-in for Unity's UnityEngine.Events (UnityEvent, UnityAction): runtime listeners only, invoked in the order added.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        private readonly List<Delegate> _calls = new List<Delegate>();
+
+        protected void AddCall(Delegate call)
+        {
+            if (call != null)
+                _calls.Add(call);
+        }
+
+        protected void RemoveCall(Delegate call)
+        {
+            _calls.RemoveAll(c => c.Equals(call));
+        }
+
+        protected Delegate[] GetCalls()
+        {
+            return _calls.ToArray();
+        }
+
+        public void RemoveAllListeners()
+        {
+            _calls.Clear();
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) { AddCall(call); }
+        public void RemoveListener(UnityAction call) { RemoveCall(call); }
+
+        public void Invoke()
+        {
+            foreach (Delegate call in GetCalls())
+                ((UnityAction)call)();
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (Delegate call in GetCalls())
+                ((UnityAction<T0>)call)(arg0);
+        }
+    }
+}
