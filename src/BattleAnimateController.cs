@@ -177,7 +177,7 @@ public class BattleAnimateController : ImplMonoBehaviour
         return _animQueueLooper.Peek();
     }
 
-    public void BattleEmptyAnimEnQueue(float duration, System.Action<object> playAction, object userData)
+    public void BattleEmptyAnimEnQueue(float duration, System.Action<object> playAction = null, object userData = null)
     {
         BattleEmptyAnimEnQueue(duration, playAction, userData, false);
     }
@@ -310,7 +310,7 @@ public class BattleAnimateController : ImplMonoBehaviour
 
     #region  移动
 
-    public void Move(BattleCard3D card, Vector3 fromPos, Vector3 toPos, bool reset2Parent)
+    public void Move(BattleCard3D card, Vector3 fromPos, Vector3 toPos, bool reset2Parent = false)
     {
         BattleAnimEnQueue(CreateMoveAnim(card, fromPos, toPos, reset2Parent), false);
     }
@@ -918,7 +918,7 @@ public class BattleAnimateController : ImplMonoBehaviour
         return animList;
     }
 
-    public BattleCard3D CreateGeneratedCard(int sourcePlayerID, BattleCardInfo cardInfo, int sidePlayerID, GameConst.BattleFieldType row, List<IQueueble> animList)
+    public BattleCard3D CreateGeneratedCard(int sourcePlayerID, BattleCardInfo cardInfo, int sidePlayerID, GameConst.BattleFieldType row, List<IQueueble> animList = null)
     {
         // The original area is kept only when the source player is the card's keeper. Otherwise
         // the appear effect starts from an unknown area, at the processing position.

@@ -426,7 +426,7 @@ public class BattleEffectController : ImplMonoBehaviour
         }
     }
 
-    public BattleEffectElement ShowUseStratagemCardEffect(BattleCard3D card, List<IQueueble> enQueueList)
+    public BattleEffectElement ShowUseStratagemCardEffect(BattleCard3D card, List<IQueueble> enQueueList = null)
     {
         // Blocks the queue. The card reference is taken back from UserData at BeforeFinsihEvent,
         // so changing UserData before then stops the disposal.

@@ -104,7 +104,7 @@ public class BattleEmptyAnimInfo : IQueueble
         }
     }
 
-    public void SetDone(bool value)
+    public void SetDone(bool value = true)
     {
         SetDone(value, true);
     }

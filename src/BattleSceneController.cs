@@ -208,7 +208,7 @@ public class BattleSceneController : BaseSceneController, IBattleSceneController
     }
     private void PlayerStandby()
     {
-        BattleManager.Instance.RPCGameplayStandbyReq();
+        BattleManager.Instance.RPCGameplayStandbyReq(null);
     }
     /// <summary>
     /// 开始游戏
@@ -525,7 +525,7 @@ public class BattleSceneController : BaseSceneController, IBattleSceneController
         }
         // cardPosIndex is zero-based here and sent one-based; the single-argument overload passes
         // -1, which goes out as 0 along with area type 0 and player id 0 when no area is given.
-        BattleManager.Instance.RPCGameplayUseCardReq(cardInfo.CardID, cardTargetList, selectFieldTargetList, area_type, cardPosIndex + 1, area_player_id);
+        BattleManager.Instance.RPCGameplayUseCardReq(cardInfo.CardID, cardTargetList, selectFieldTargetList, area_type, cardPosIndex + 1, area_player_id, null);
         // Selection is cleared right after the request is sent, without waiting for the server's
         // reply, so a rejected play leaves nothing selected.
         ClearSelection();
@@ -538,7 +538,7 @@ public class BattleSceneController : BaseSceneController, IBattleSceneController
         // Continue is only requested when the battle info allows it; otherwise the call does
         // nothing and gives no feedback.
         if (BattleManager.Instance.CurBattleInfo.IsCanContinue)
-            BattleManager.Instance.RPCGameplayContinueReq();
+            BattleManager.Instance.RPCGameplayContinueReq(null);
     }
     /// <summary>
     /// 跳过

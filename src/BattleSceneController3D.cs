@@ -50,6 +50,9 @@ public class BattleSceneController3D : BaseSceneController, IBattleSceneControll
     public GameObject BattleDiscardCardPanelPrefab;
     public GameObject BattleShowTimePanelPrefab;
     public GameObject BattleEnemyPassHintPrefab;
+    public GameObject BattleInfoPanelPrefab;
+    public GameObject BattleHistoryPanelPrefab;
+    public GameObject GuideBattleControllerPrefab;
 
     private List<BattleCardInfo>             _selectedCardList        = new List<BattleCardInfo>();
     private List<BattleFieldTargetInfo>      _selectedField           = new List<BattleFieldTargetInfo>();
@@ -144,6 +147,12 @@ public class BattleSceneController3D : BaseSceneController, IBattleSceneControll
     /// </summary>
     private void InitPanel()
     {
+        // The scene held one layer root per depth; without them every depth is the UI canvas.
+        if (UILayouts.Length == 0)
+        {
+            UILayouts = new Transform[] { CanvasUI.transform, CanvasUI.transform, CanvasUI.transform };
+        }
+
         // base panel
         CardDescPanel cardDescPanel = UIManager.Instance.CreateUI<CardDescPanel>(CardDescPanelGO, GetLayout(2), false);
         UIManager.Instance.RegistUI<CardDescPanel>(cardDescPanel);
@@ -194,6 +203,11 @@ public class BattleSceneController3D : BaseSceneController, IBattleSceneControll
         BattlePassHintPanel passHintPanel = UIManager.Instance.CreateUI<BattlePassHintPanel>(BattleEnemyPassHintPrefab, GetLayout(2), false);
         passHintPanel.Init();
         UIManager.Instance.RegistUI<BattlePassHintPanel>(passHintPanel);
+
+        // These three sat shown in the battle scene itself.
+        UIManager.Instance.CreateUI<BattleInfoPanel3D>(BattleInfoPanelPrefab, GetLayout(2));
+        UIManager.Instance.CreateUI<BattleHistoryPanel>(BattleHistoryPanelPrefab, GetLayout(2));
+        UIManager.Instance.CreateUI<GuideBattleController>(GuideBattleControllerPrefab, GetLayout(2));
 
         // Creates the prepare panel here if needed and hides it; StartGame shows it again.
         ShowPreparePanel(false);

@@ -65,7 +65,7 @@ public class CardDescPanel : BaseUI
     RectTransform _cachedTrans = null;
     private bool _keepTrackingTrans = false;
     private bool _from3D = false;
-    private CardBaseInfo _cardBaseInfo = null;
+    private CardBaseInfo _cardBaseInfo;
     private DescCardSideBarPanel _descSideBarPanel = null;
     private float _checkshowSideBarTimeCount = 0;
     protected override void InitUI()
@@ -100,7 +100,7 @@ public class CardDescPanel : BaseUI
             // Any bad argument throws inside the try, is logged, and base.Show still runs below.
             if (show)
             {
-                CardBaseInfo cardInfo = null;
+                CardBaseInfo cardInfo;
                 if (args[0] is CardBaseInfo)
                 {
                     cardInfo = (CardBaseInfo)args[0];

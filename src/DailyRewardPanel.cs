@@ -604,7 +604,7 @@ public class DailyRewardPanel : BasePopupPanel
             else
             {
                 //swap card
-                card.SwapCardWithTween(false, false);
+                card.SwapCardWithTween(false, false, null, false);
                 int rewardCardTag = (int)rpcInfo.reward_card_tag;
                 UIManager.Instance.ShowUI<RecvRewardItemPanel>(true, new List<CardInfo>() { new CardInfo(rewardCardTag, 1) });
 

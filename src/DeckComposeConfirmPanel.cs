@@ -148,7 +148,7 @@ public class DeckComposeConfirmPanel : BaseUI
 
     private void UpdatePanel(CardInfo cardInfo)
     {
-        CardConfigData cardConfigData = null;
+        CardConfigData cardConfigData;
         // This assumes the tag is in CardConfig. A missing tag leaves cardConfigData null and the
         // next line throws.
         CardConfig.Instance.Get(cardInfo.cardTag, out cardConfigData);

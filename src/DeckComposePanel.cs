@@ -29,7 +29,7 @@ public class DeckComposePanel : BaseUI
 
         _composeConfirmPanel = ComposeConfirmPanelGO.GetComponent<DeckComposeConfirmPanel>();
         // The confirm panel's Init takes a DeckPanel, so this call has to match that.
-        _composeConfirmPanel.Init();
+        _composeConfirmPanel.Init(GetComponentInParent<DeckPanel>());
     }
 
     protected override void InitEvent()

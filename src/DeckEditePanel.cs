@@ -305,6 +305,7 @@ public class DeckEditePanel : BaseUI {
             }
         });
 
+        _globalDragTrigger = gameObject.GetComponent<GlobalDragEventTrigger>();
         _globalDragTrigger.OnGlobalBeginDrag += OnGlobalDragBegin;
         _globalDragTrigger.OnGlobalDrag += OnGlobalDraging;
         _globalDragTrigger.OnGlobalEndDrag += OnGlobalDragEnd;

@@ -137,6 +137,23 @@ public class FactionWarMapPanel : BaseUI {
     }
 
     private void InitMap() {
+        // The strongholds and roads sat in the map prefab, keyed by the map config's node IDs;
+        // without them one is made per node and per edge, under the root held inactive so that
+        // each wakes with its IDs set.
+        if (MapRootGO.GetComponentsInChildren<FactionWarStrongholdItem>(true).Length == 0 && null != FactionWarManager.Ins.Map) {
+            MapRootGO.SetActive(false);
+            foreach (FactionWarVertexNode node in FactionWarManager.Ins.Map.Nodes) {
+                CreateMapItem<FactionWarStrongholdItem>("Stronghold" + node.Data.ID).ID = node.Data.ID;
+                for (FactionWarEdgeNode edge = node.FirstEdge; edge != null; edge = edge.Next) {
+                    if (node.Data.ID < edge.VexNode.Data.ID) {
+                        FactionWarRoadItem road = CreateMapItem<FactionWarRoadItem>("Road" + node.Data.ID + "_" + edge.VexNode.Data.ID);
+                        road.IDRoadHead = node.Data.ID;
+                        road.IDRoadTail = edge.VexNode.Data.ID;
+                    }
+                }
+            }
+            MapRootGO.SetActive(true);
+        }
         _cachedStrongholdItems = MapRootGO.GetComponentsInChildren<FactionWarStrongholdItem>(true);
         _cachedRoadItems = MapRootGO.GetComponentsInChildren<FactionWarRoadItem>(true);
         // Logs and stops if no strongholds or roads are found, leaving every stronghold
@@ -153,6 +170,12 @@ public class FactionWarMapPanel : BaseUI {
             nodeItem = _cachedStrongholdItems[nodeIndex];
             nodeItem.Init(this);
         }
+    }
+
+    private T CreateMapItem<T>(string name) where T : Component {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(MapRootGO.transform, false);
+        return go.AddComponent<T>();
     }
 
     public void UpdatePanel() {

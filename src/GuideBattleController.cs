@@ -25,7 +25,12 @@ public class GuideBattleController : GuideGlobalUI
         {
             return;
         }
-        CreateGuideBattlePanel(GuideManager.Instance.CurActiveGuideBattleLevel, GuideBattlePanelContaier);
+        // The panel's steps pause and resume the record; a level without a panel has no step to
+        // resume it, so the record plays on by itself.
+        if (null == CreateGuideBattlePanel(GuideManager.Instance.CurActiveGuideBattleLevel, GuideBattlePanelContaier))
+        {
+            GuideManager.Instance.PlayBattleRecord();
+        }
     }
 
     private GameObject CreateGuideBattlePanel(GuideConst.GuideBattleLevel level, Transform parent)

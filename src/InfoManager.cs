@@ -153,7 +153,7 @@ public class InfoManager : Manager
         }
 
 		//玩家上一个单人对战关卡数据
-		private BaseDataConfig.SingleModeConfigData.keyValueData _prevSingleModeData = null;
+		private BaseDataConfig.SingleModeConfigData.keyValueData _prevSingleModeData;
 		public BaseDataConfig.SingleModeConfigData.keyValueData PrevSingleModeData
 		{
 			get {return _prevSingleModeData;}

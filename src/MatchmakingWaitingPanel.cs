@@ -410,6 +410,17 @@ public class MatchmakingWaitingPanel : BaseUI
 	{
 		// Once the server asks to confirm the match, leaving is no longer offered.
 		SetLeaveMatchmakingEnable(false);
+		// The accept dialog counts down the server's timeout, in seconds, for the queue's mode.
+		var normalConfirm = args[0] as SprotoType.s2c.matchmaking_normal_require_confirm_match.request;
+		var rankedConfirm = args[0] as SprotoType.s2c.matchmaking_ranked_require_confirm_match.request;
+		if (null != normalConfirm)
+		{
+			UIManager.Instance.ShowUI<MatchmakingConfirmPanel>(true, (float)normalConfirm.timeout, MatchMode.normol);
+		}
+		else if (null != rankedConfirm)
+		{
+			UIManager.Instance.ShowUI<MatchmakingConfirmPanel>(true, (float)rankedConfirm.timeout, MatchMode.rank);
+		}
 		return null;
 	}
 

@@ -538,7 +538,7 @@ public class RelationManager : Manager
     /// </summary>
     /// <param name="playerId"></param>
     /// <param name="onResponse"></param>
-    public void RPCRelationAddFriendConfirm(int playerId, RpcRspHandler onResponse)
+    public void RPCRelationAddFriendConfirm(int playerId, RpcRspHandler onResponse = null)
     {
         SprotoType.c2s.relation_add_friend_confirm.request args = new SprotoType.c2s.relation_add_friend_confirm.request();
         args.req_id = playerId;
@@ -550,7 +550,7 @@ public class RelationManager : Manager
     /// </summary>
     /// <param name="playerId"></param>
     /// <param name="onResponse"></param>
-    public void RPCRelationAddFriendRefuse(int playerId, RpcRspHandler onResponse)
+    public void RPCRelationAddFriendRefuse(int playerId, RpcRspHandler onResponse = null)
     {
         SprotoType.c2s.relation_add_friend_refuse.request args = new SprotoType.c2s.relation_add_friend_refuse.request();
         args.req_id = playerId;
@@ -577,7 +577,7 @@ public class RelationManager : Manager
         NetworkManager.Instance.SendRpcMsg<Protocol.c2s.relation_invate_friend_for_game>(args, onResponse);
     }
 
-    public void RPCRelationInvateJoinReqConfirm(int invateId, int cardSetId, RpcRspHandler onResponse)
+    public void RPCRelationInvateJoinReqConfirm(int invateId, int cardSetId, RpcRspHandler onResponse = null)
     {
         SprotoType.c2s.relation_invite_join_req_confirm.request args = new SprotoType.c2s.relation_invite_join_req_confirm.request();
         args.invite_id = invateId;
@@ -604,14 +604,14 @@ public class RelationManager : Manager
 
         });
     }
-    public void RPCRelationInvateJoinReqRefuse(int invateId, RpcRspHandler onResponse)
+    public void RPCRelationInvateJoinReqRefuse(int invateId, RpcRspHandler onResponse = null)
     {
         SprotoType.c2s.relation_invite_join_req_refuse.request args = new SprotoType.c2s.relation_invite_join_req_refuse.request();
         args.invite_id = invateId;
         NetworkManager.Instance.SendRpcMsg<Protocol.c2s.relation_invite_join_req_refuse>(args, onResponse);
     }
 
-    public void RPCRelationInvateJoinReqCancel(RpcRspHandler onResponse)
+    public void RPCRelationInvateJoinReqCancel(RpcRspHandler onResponse = null)
     {
         // There is no request body; the cancel carries no target.
         NetworkManager.Instance.SendRpcMsg<Protocol.c2s.relation_invite_join_req_cancel>(null, onResponse);

@@ -1,3 +1,4 @@
+// The SelvavioSDK class at the end of this file stands in for the sign-in and pay SDK (service not rebuilt).
 using System;
 using UnityEngine;
 

@@ -62,6 +62,20 @@ public class SingleModePanel : BaseUI
             this.TogWu
         };
 
+        // Each chapter item sat in the prefab as the parent of its toggle under ToggleItemParent;
+        // without them, one is made around each toggle here, chapters in toggle order.
+        if (ToggleItemParent.GetComponentsInChildren<SingleModeTogItem>(true).Length == 0)
+        {
+            SingleModeChapter[] chapters = { SingleModeChapter.kNewBie, SingleModeChapter.kWei, SingleModeChapter.kShu, SingleModeChapter.kWu };
+            for (int i = 0; i < _cacheToggleList.Count; i++)
+            {
+                SingleModeTogItem item = new GameObject(_cacheToggleList[i].name + "Item").AddComponent<SingleModeTogItem>();
+                item.transform.SetParent(ToggleItemParent, false);
+                item.CurKChapter = chapters[i];
+                _cacheToggleList[i].transform.SetParent(item.transform, false);
+            }
+        }
+
         _deckScanPanel = DeckScanPanelGO.GetComponent<SingleDeckScanPanel>();
 
         if(null == ScrollWidget)

@@ -325,6 +325,15 @@ namespace UnityEngine
                 }
                 return cached;
             }
+            if (file >= 0 && key.EndsWith(".asset") && (type == typeof(Object) || typeof(ScriptableObject).IsAssignableFrom(type)))
+            {
+                if (!_loaded.TryGetValue("so:" + key, out cached))
+                {
+                    cached = SerializedAsset.Read(Encoding.UTF8.GetString(_files[file].Value), assetName);
+                    _loaded["so:" + key] = cached;
+                }
+                if (cached != null) return cached;
+            }
             if (file >= 0 && type.IsAssignableFrom(typeof(TextAsset)))
             {
                 if (!_loaded.TryGetValue("text:" + key, out cached))
@@ -376,6 +385,67 @@ namespace UnityEngine
             }
             _loaded.Clear();
             _destroyed = true;
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    // A ScriptableObject asset: JSON {"m_Script": "<class name>", <serialized fields>...}.
+    internal static class SerializedAsset
+    {
+        internal static Object Read(string json, string assetName)
+        {
+            using (JsonDocument doc = JsonDocument.Parse(json))
+            {
+                JsonElement script;
+                if (!doc.RootElement.TryGetProperty("m_Script", out script)) return null;
+                Type type = null;
+                foreach (System.Reflection.Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    type = asm.GetType(script.GetString());
+                    if (type != null) break;
+                }
+                if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type)) return null;
+                ScriptableObject so = ScriptableObject.CreateInstance(type);
+                so.name = assetName;
+                Fill(so, doc.RootElement);
+                return so;
+            }
+        }
+
+        private static void Fill(object target, JsonElement obj)
+        {
+            foreach (System.Reflection.FieldInfo f in target.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (!f.IsPublic && f.GetCustomAttributes(typeof(SerializeField), true).Length == 0) continue;
+                JsonElement v;
+                if (obj.TryGetProperty(f.Name, out v)) f.SetValue(target, Value(f.FieldType, v));
+            }
+        }
+
+        private static object Value(Type t, JsonElement v)
+        {
+            if (t == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.ToString();
+            if (t == typeof(bool)) return v.ValueKind == JsonValueKind.True;
+            if (t.IsEnum) return Enum.ToObject(t, v.GetInt64());
+            if (t.IsPrimitive) return Convert.ChangeType(v.GetDouble(), t, System.Globalization.CultureInfo.InvariantCulture);
+            if (t.IsArray)
+            {
+                Array a = Array.CreateInstance(t.GetElementType(), v.GetArrayLength());
+                int i = 0;
+                foreach (JsonElement e in v.EnumerateArray()) a.SetValue(Value(t.GetElementType(), e), i++);
+                return a;
+            }
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                System.Collections.IList l = (System.Collections.IList)Activator.CreateInstance(t);
+                foreach (JsonElement e in v.EnumerateArray()) l.Add(Value(t.GetGenericArguments()[0], e));
+                return l;
+            }
+            object o = Activator.CreateInstance(t, true);
+            Fill(o, v);
+            return o;
         }
     }
 }

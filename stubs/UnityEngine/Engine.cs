@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public static class Engine
+    public static partial class Engine
     {
         private static readonly List<GameObject> _objects = new List<GameObject>();
         private static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
@@ -750,6 +750,7 @@ namespace UnityEngine
             _fillStack.Add(t);
             try
             {
+                ApplyViewData(c, t);
                 FillFields(c, t, c._gameObject, 0);
             }
             finally

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Sproto;
 using Xunit;
 using BaseInfo = SprotoType.s2c.system_notify_player_base_info.request.player_base_info;
-using MailItem = SprotoType.s2c.system_notify_player_mail_box.request.mail_item;
+using MailBoxItem = SprotoType.s2c.system_notify_player_mail_box.request.mail_item;
 
 public class SprotoTests
 {
@@ -74,7 +74,7 @@ public class SprotoTests
     [Fact]
     public void MailItemHasTheSprotoByteLayout()
     {
-        var mail = new MailItem { mail_id = 100000, mail_read = true, mail_title = "hi" };
+        var mail = new MailBoxItem { mail_id = 100000, mail_read = true, mail_title = "hi" };
 
         byte[] expected =
         {

@@ -1,0 +1,91 @@
+// Stand-in for Unity's serialized scene/prefab values (engine not rebuilt): the plainest form of the views a job
+// needs. Assets/Views/<ComponentType>.json (beside StreamingAssets) holds the values the scene or prefab would
+// have saved for that component type (base types first, then the type itself):
+//   "SomeCount": 8                -> a number, bool, string or enum field takes the value
+//   "SomeArray": 4                -> an array/list of objects gets 4 blank placeholders (children SomeArray0..3)
+//   "SomeValues": [1, 2, 3]       -> an array/list of numbers or strings takes the values
+//   "SomeVector": [0.5, 1]        -> a Vector2/Vector3 takes the values
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static partial class Engine
+    {
+        private static readonly Dictionary<Type, JsonElement?> _viewData = new Dictionary<Type, JsonElement?>();
+
+        private static JsonElement? ViewDataOf(Type type)
+        {
+            JsonElement? data;
+            if (_viewData.TryGetValue(type, out data)) return data;
+            string path = Path.Combine(Application.dataPath, "Views", type.Name + ".json");
+            data = null;
+            if (File.Exists(path))
+            {
+                try { data = JsonDocument.Parse(File.ReadAllText(path)).RootElement.Clone(); }
+                catch (Exception e) { Debug.LogError("view data " + path + ": " + e.Message); }
+            }
+            _viewData[type] = data;
+            return data;
+        }
+
+        private static void ApplyViewData(Component c, Type type)
+        {
+            List<Type> chain = new List<Type>();
+            for (Type t = type; t != null && t != typeof(Object); t = t.BaseType) chain.Insert(0, t);
+            foreach (Type t in chain)
+            {
+                JsonElement? data = ViewDataOf(t);
+                if (data == null) continue;
+                foreach (JsonProperty p in data.Value.EnumerateObject())
+                {
+                    FieldInfo f = SerializedFields(type).Find(x => x.Name == p.Name);
+                    if (f == null) continue;
+                    try { f.SetValue(c, ViewValue(f.FieldType, p.Value, p.Name, c._gameObject)); }
+                    catch (Exception e) { Debug.LogError("view data " + t.Name + "." + p.Name + ": " + e.Message); }
+                }
+            }
+        }
+
+        private static object ViewValue(Type ft, JsonElement v, string name, GameObject owner)
+        {
+            Type et = ft.IsArray ? ft.GetElementType() : IsList(ft) ? ft.GetGenericArguments()[0] : null;
+            if (et != null)
+            {
+                List<object> items = new List<object>();
+                if (v.ValueKind == JsonValueKind.Number && typeof(Object).IsAssignableFrom(et))
+                {
+                    for (int i = 0; i < v.GetInt32(); i++) items.Add(Blank(et, name + i, owner, 0));
+                }
+                else
+                {
+                    foreach (JsonElement e in v.EnumerateArray()) items.Add(ViewValue(et, e, name, owner));
+                }
+                if (ft.IsArray)
+                {
+                    Array arr = Array.CreateInstance(et, items.Count);
+                    for (int i = 0; i < items.Count; i++) arr.SetValue(items[i], i);
+                    return arr;
+                }
+                IList list = (IList)Activator.CreateInstance(ft);
+                foreach (object o in items) list.Add(o);
+                return list;
+            }
+            if (ft == typeof(Vector2) || ft == typeof(Vector3))
+            {
+                float[] n = new float[3];
+                int k = 0;
+                foreach (JsonElement e in v.EnumerateArray()) n[k++] = e.GetSingle();
+                return ft == typeof(Vector2) ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n[2]);
+            }
+            if (ft.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(ft, v.GetString()) : Enum.ToObject(ft, v.GetInt64());
+            if (ft == typeof(string)) return v.GetString();
+            if (ft == typeof(bool)) return v.GetBoolean();
+            return Convert.ChangeType(v.GetDouble(), ft);
+        }
+    }
+}
