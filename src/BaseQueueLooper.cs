@@ -7,6 +7,9 @@ using System.Collections.Generic;
 public class BaseQueueLooper : IQueueLooper
 {
     protected List<IQueueble> _queueDataList;
+    // entries put to play next that have not started yet, kept in their order
+    private List<IQueueble> _nextDataList = new List<IQueueble>();
+    private HashSet<IQueueble> _startedDataSet = new HashSet<IQueueble>();
 
     public BaseQueueLooper()
     {
@@ -39,13 +42,14 @@ public class BaseQueueLooper : IQueueLooper
         {
             return null;
         }
+        _startedDataSet.Remove(data);
         data.OnDequeue();
         return data;
     }
 
     /// <summary>
-    /// insert puts the entry before every entry that has not started yet, so it plays next;
-    /// otherwise it goes to the end.
+    /// insert queues the entry after everything already queued; otherwise it goes right after the
+    /// entries that are playing (and those put there before it), so it plays next.
     /// </summary>
     public void Enqueue(IQueueble data, bool insert)
     {
@@ -55,11 +59,12 @@ public class BaseQueueLooper : IQueueLooper
         }
         if (insert)
         {
-            _queueDataList.Insert(GetInsertIndex(), data);
+            _queueDataList.Add(data);
         }
         else
         {
-            _queueDataList.Add(data);
+            _queueDataList.Insert(GetInsertIndex(), data);
+            _nextDataList.Add(data);
         }
     }
 
@@ -74,11 +79,12 @@ public class BaseQueueLooper : IQueueLooper
         }
         if (insert)
         {
-            _queueDataList.InsertRange(GetInsertIndex(), data);
+            _queueDataList.AddRange(data);
         }
         else
         {
-            _queueDataList.AddRange(data);
+            _queueDataList.InsertRange(GetInsertIndex(), data);
+            _nextDataList.AddRange(data);
         }
     }
 
@@ -91,7 +97,8 @@ public class BaseQueueLooper : IQueueLooper
         while (i < _queueDataList.Count)
         {
             IQueueble data = _queueDataList[i];
-            if (!data.IsPlaying())
+            // Each entry is played once; one that stopped playing is not started again.
+            if (_startedDataSet.Add(data) && !data.IsPlaying())
             {
                 data.Play();
             }
@@ -114,7 +121,8 @@ public class BaseQueueLooper : IQueueLooper
     private int GetInsertIndex()
     {
         int index = 0;
-        while (index < _queueDataList.Count && _queueDataList[index].IsPlaying())
+        _nextDataList.RemoveAll(d => !_queueDataList.Contains(d) || _startedDataSet.Contains(d));
+        while (index < _queueDataList.Count && (_startedDataSet.Contains(_queueDataList[index]) || _nextDataList.Contains(_queueDataList[index])))
         {
             index++;
         }

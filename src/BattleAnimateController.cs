@@ -208,8 +208,8 @@ public class BattleAnimateController : ImplMonoBehaviour
     }
 
     /// <summary>
-    /// Note that the one-argument overload inserts (insert = true), while callers that want the
-    /// entry added after what is already queued pass false.
+    /// Note that the one-argument overload passes insert = true, which queues the entry after what
+    /// is already queued, while callers that want the entry to play next pass false.
     /// </summary>
     public void BattleAnimEnQueue(IQueueble anim) 
     {

@@ -471,7 +471,8 @@ public class BattleEffectController : ImplMonoBehaviour
         // Assumes every appear prefab carries BattleCardAppearEffect. Otherwise appearEffect is
         // null and SetupEffect throws.
         BattleCardAppearEffect appearEffect = appearEffectElem as BattleCardAppearEffect;
-        appearEffect.SetupEffect(card);
+        if (null != appearEffect)
+            appearEffect.SetupEffect(card);
 
         return appearEffectElem;
     }

@@ -97,6 +97,9 @@ public class BattleInfoQueueble : IQueueble
 
     public void Play()
     {
+        // Done before dispatching, so a listener that throws cannot hold up the battle queue.
+        _isDone = true;
+        _isPlaying = true;
         // Each non-null field is applied in this fixed order, profile first and game completion
         // last, so a single item holding several parts updates state in that order.
         if (null != Profile)
@@ -150,10 +153,6 @@ public class BattleInfoQueueble : IQueueble
                 GuideManager.Instance.DispatchGuideTriggerEvent(GuideTriggerEventType.gameplay_log_endround);
             }
         }
-
-        // Play finishes all work synchronously, so the item reports done as soon as it has run.
-        _isDone = true;
-        _isPlaying = true;
     }
 
     public void OnDequeue()

@@ -85,7 +85,8 @@ public class BattleInitialHandCard : BattleBaseCard
     private float  PlayAnim(bool show)
     {
         var name = show ? ShowAnimName : HideAnimName;
-        var len = AnimWidget.GetClip(name).length;
+        var clip = AnimWidget.GetClip(name);
+        var len = null != clip ? clip.length : 0f;
         AnimWidget.Play(name, PlayMode.StopAll);
         return len;
     }

@@ -315,6 +315,11 @@ public class BattleRoundResultPanel : BaseUI
         UIManager.Instance.ShowUIQueued(this, true, DelayShow, false, winnerList, turnCount, roundPointSelf, roundPointEnemy);
         Loom.QueueOnMainThreadWithDely(() => {
             PlayAnim(HideAnimName);
+            // Without a hide clip no animation event will call OnHideAnimFinish.
+            if (null == _animWidget || null == _animWidget.runtimeAnimatorController || _animWidget.runtimeAnimatorController.animationClips.Length == 0)
+            {
+                OnHideAnimFinish();
+            }
         }, AutoCloseTimeout);
         
         return null;

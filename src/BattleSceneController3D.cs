@@ -147,12 +147,6 @@ public class BattleSceneController3D : BaseSceneController, IBattleSceneControll
     /// </summary>
     private void InitPanel()
     {
-        // The scene held one layer root per depth; without them every depth is the UI canvas.
-        if (UILayouts.Length == 0)
-        {
-            UILayouts = new Transform[] { CanvasUI.transform, CanvasUI.transform, CanvasUI.transform };
-        }
-
         // base panel
         CardDescPanel cardDescPanel = UIManager.Instance.CreateUI<CardDescPanel>(CardDescPanelGO, GetLayout(2), false);
         UIManager.Instance.RegistUI<CardDescPanel>(cardDescPanel);

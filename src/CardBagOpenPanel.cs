@@ -348,7 +348,7 @@ public class CardBagOpenPanel : BaseUI {
 	
 	private ReversibleCard CreateCard(int cardTag, Transform parent, GameObject pref)
 	{
-		ReversibleCard card = UIManager.Instance.CreateUI<CardBagOpenCardResult>(pref, parent);
+		ReversibleCard card = UIManager.Instance.CreateUI<ReversibleCard>(pref, parent);
 		card.UpdateData(cardTag);
 		card.Init(this);
 		card.OnCardClickEvent.AddListener(OnCardClick);

@@ -98,16 +98,6 @@ public class FactionWarDetailPanel : BasePopupPanel {
         base.InitUI();
 
         _refreshTimerTipPanel = FactionWarRefreshTimerTipGO.GetComponent<TimerCounterPanel>();
-
-        // The attack buttons, one per attack level, sat in the panel's prefab under BtnsLayout.
-        if (BtnsAttack.Length == 0) {
-            BtnsAttack = new Button[BaseDataConfig.Ins.FactionWarConfig.PlayerAttackLevelPoints.Length];
-            for (int i = 0; i < BtnsAttack.Length; i++) {
-                GameObject go = new GameObject("BtnAttack" + i);
-                go.transform.SetParent(BtnsLayout.transform, false);
-                BtnsAttack[i] = go.AddComponent<Button>();
-            }
-        }
     }
 
     protected override void InitEvent() {

@@ -39,6 +39,8 @@ public class LongPressEventTrigger : UIEventTrigger
 
     public override void OnPointerUp(PointerEventData eventData)
     {
+        // The release that ends a long press is not also a click.
+        eventData.eligibleForClick &= !_longPressed;
         EndPress();
         base.OnPointerUp(eventData);
     }

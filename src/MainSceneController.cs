@@ -392,7 +392,7 @@ public class MainSceneController : BaseSceneController
 	private void CheckShowRankCompletedpanel()
 	{
 		// Rank rewards are held back until the player's level unlocks ranked matchmaking.
-		if(InfoManager.Instance.IsLockedByPlayerLevel (GameConst.LockableTag.kMaitchmakingRanking)) {
+		if(InfoManager.Instance.IsLockedByPlayerLevel (GameConst.LockableTag.kMaitchmakingRanking, false)) {
 			return;
 		}
 		// The flag is cleared after queueing, so the rank reward panel is not queued again on the

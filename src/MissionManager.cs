@@ -83,8 +83,7 @@ public class MissionEXPInfo
 public class FactionExpRewardItem
 {
     public int dust;
-    // Starts empty, since a dust-only reward leaves it unset and the EXP panel reads its Count.
-    public List<CardInfo> card_list = new List<CardInfo>();
+    public List<CardInfo> card_list;
 
     public FactionExpRewardItem(s2c.mission_notify_earn_exp_and_reward.request.faction_exp_reward_item item)
     {

@@ -202,7 +202,7 @@ public class PlayerInfo : PlayerBaseInfo
 
     /// <summary>
     /// A chapter counts as done when its faction experience equals the max. Shu reads faction 3, Wu
-    /// 1, Wei 2.
+    /// 2, Wei 1.
     /// </summary>
     public bool HasChapterDone(SingleModeChapter chapter)
     {
@@ -215,9 +215,9 @@ public class PlayerInfo : PlayerBaseInfo
             case SingleModeChapter.kShu:
                 return GetFactionEXP(3) == MissionMaxEXP;
             case SingleModeChapter.kWu:
-                return GetFactionEXP(1) == MissionMaxEXP;
-            case SingleModeChapter.kWei:
                 return GetFactionEXP(2) == MissionMaxEXP;
+            case SingleModeChapter.kWei:
+                return GetFactionEXP(1) == MissionMaxEXP;
         }
         return false;
     }

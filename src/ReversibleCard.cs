@@ -292,7 +292,7 @@ public class ReversibleCard : BaseUI
     {
         if (EffectGO != null)
         {
-            ShopEffectItem item = Util.CreateEffect<ShopEffectItem>(EffectGO, trans);
+            ShopEffectItem item = Util.CreateEffect(EffectGO, trans) as ShopEffectItem;
             var effect = item.GetComponent<ParticleScaler>();
             if (null != effect)
             {
@@ -339,7 +339,7 @@ public class ReversibleCard : BaseUI
     {
         if (EffectGO3 != null)
         {
-            ShopEffectItem item = Util.CreateEffect<ShopEffectItem>(EffectGO3, trans);
+            ShopEffectItem item = Util.CreateEffect(EffectGO3, trans) as ShopEffectItem;
             var effect = item.GetComponent<ParticleScaler>();
             if (null != effect)
             {

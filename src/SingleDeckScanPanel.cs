@@ -196,11 +196,6 @@ public class SingleDeckScanPanel : BaseUI {
 	}
 
 	Transform[] GetTransByListCount(int count){
-		// The five leader slots sat in the prefab outside the cleared containers; without them
-		// every slot is the panel itself.
-		if (CacheCardLeaderTrans.Length == 0) {
-			CacheCardLeaderTrans = new Transform[] { transform, transform, transform, transform, transform };
-		}
 		Transform[] array = new Transform[3];
 		switch (count) {
 		case 1:

@@ -269,7 +269,7 @@ public class SingleModeForceEXPPanel : BaseUI
 
         if (null != factionRewardItem)
         {
-            bool showCardGo = factionRewardItem.card_list.Count > 0;
+            bool showCardGo = null != factionRewardItem.card_list && factionRewardItem.card_list.Count > 0;
 
             RewardPanelGO.SetActive(true);
 

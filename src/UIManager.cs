@@ -172,7 +172,7 @@ public class UIManager : MonoBehaviour
         UIQueueData queueData = new UIQueueData(ui, show, delay, blockQueue, args);
         if (null != ui)
         {
-            _uiQueueLooper.Enqueue(queueData, false);
+            _uiQueueLooper.Enqueue(queueData, true);
         }
         return queueData;
     }

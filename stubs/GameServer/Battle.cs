@@ -11,7 +11,9 @@
 //
 // Entry point: Battle.Start(a, b, gameMode[, deckA, deckB]) — b null: the stand-in opponent;
 // gameMode as GameConst.GameMode (1 normal, 2 friendly, 4 ranked, 5 solo); deck 0: the first deck.
-// It pushes gameplay_startup to the players at once (flushed). Then, answering the client:
+// It pushes gameplay_startup to the players at once (flushed). In a solo battle the stand-in plays
+// the level's deck (Mission.LevelDeck); the end of a ranked / solo battle goes to
+// MatchQueue.RankedGameOver / Mission.SoloGameOver. Then, answering the client:
 //   standby -> standby_complete {both ids}, require_confirm_init_card
 //   change_init_card -> update_profile, require_confirm_init_card (select_count left)
 //   confirm_init_card -> finish_operation; all done: require_select_leader
@@ -47,6 +49,7 @@ namespace GameServer
         public const int PrepareSeconds = 30;
         public const int TurnSeconds = 60;
         public const long ModeRanked = 4;
+        public const long ModeSolo = 5;
         /// <summary>
         /// How long the stand-in opponent thinks before its move.
         /// </summary>
@@ -148,8 +151,8 @@ namespace GameServer
         {
             Battle battle = new Battle(gameMode);
             int seed = Interlocked.Increment(ref _count);
-            Side first = battle.AddSide(a, deckA, seed, 0);
-            Side second = battle.AddSide(b, deckB, seed, first.Leaders[0].Def.Faction);
+            Side first = battle.AddSide(a, deckA, seed, 0, null);
+            Side second = battle.AddSide(b, deckB, seed, first.Leaders[0].Def.Faction, gameMode == ModeSolo ? a.Player : null);
             first.Other = second;
             second.Other = first;
             lock (battle._lock)
@@ -164,7 +167,10 @@ namespace GameServer
             Log.Info("battle {0} started: {1} vs {2}, mode {3}", seed, first.Name, second.Name, gameMode);
         }
 
-        private Side AddSide(Connection conn, long deckId, int seed, long enemyFaction)
+        /// <summary>
+        /// soloPlayer: for the stand-in of a solo battle, whose level deck (Mission) it plays.
+        /// </summary>
+        private Side AddSide(Connection conn, long deckId, int seed, long enemyFaction, Player soloPlayer)
         {
             Side s = new Side { Conn = conn, Player = conn != null ? conn.Player : null };
             List<CardDef> units, leaders;
@@ -172,7 +178,8 @@ namespace GameServer
             {
                 s.Id = StandInId;
                 s.Name = StandInName;
-                BattleCards.BuildStandInDeck(enemyFaction, out units, out leaders);
+                if (!Mission.LevelDeck(soloPlayer, out units, out leaders))
+                    BattleCards.BuildStandInDeck(enemyFaction, out units, out leaders);
             }
             else
             {
@@ -513,6 +520,8 @@ namespace GameServer
                 });
                 if (_mode == ModeRanked)
                     MatchQueue.RankedGameOver(h.Conn, won);
+                if (_mode == ModeSolo)
+                    Mission.SoloGameOver(h.Conn, won);
                 Login.PushBaseInfo(h.Conn);
                 Battle mine;
                 if (_byPlayer.TryGetValue(h.Player, out mine) && mine == this)

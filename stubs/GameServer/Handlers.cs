@@ -24,6 +24,12 @@ namespace GameServer
             Relation.Register();
             MatchQueue.Register();
             Battle.Register();
+            Decks.Register();
+            Hub.Register();
+            Mission.Register();
+            Guide.Register();
+            FactionWar.Register();
+            Shop.Register();
         }
 
         /// <summary>

@@ -1,7 +1,8 @@
 // Stand-in for the game server (not rebuilt): login, heartbeat and clock. After system_login /
 // system_token_login the server replies {result = 1 (the shared success code), in_battle} and
-// pushes heartbeat (then every 10 s), the player's base info, mail box, friend info, last card
-// reward pool, payments, shop prices and items, and for a new account system_require_player_name.
+// pushes heartbeat (then every 10 s), the player's base info, mail box, friend info, the ticker's
+// notice (SystemMessages), last card reward pool, payments, shop prices and items, and for a new
+// account system_require_player_name.
 using System;
 using System.Collections.Generic;
 using Sproto;
@@ -68,19 +69,21 @@ namespace GameServer
             PushMailBox(connection);
 
             Relation.Enter(connection);
+            SystemMessages.Enter(connection);
 
             S2C.system_notify_last_card_reward_pool.request pool = new S2C.system_notify_last_card_reward_pool.request();
             pool.daily_card_reward_pool = new List<S2C.system_notify_last_card_reward_pool.request.last_card_info>();
             connection.Push<Protocol.s2c.system_notify_last_card_reward_pool>(pool);
 
-            connection.Push<Protocol.s2c.system_notify_player_avilable_payment>(Payments());
+            connection.Push<Protocol.s2c.system_notify_player_avilable_payment>(Payment.Offers());
             connection.Push<Protocol.s2c.shop_notify_card_package_price>(new S2C.shop_notify_card_package_price.request
             {
                 card_package_copper_price = 100,
                 card_package_gold_price = 10,
                 discount_list = new List<S2C.shop_notify_card_package_price.request.discount_item>(),
             });
-            connection.Push<Protocol.s2c.shop_notify_shop_normal_item_info>(ShopItems());
+            connection.Push<Protocol.s2c.shop_notify_shop_normal_item_info>(Shop.ShopItems());
+            Shop.Enter(connection);
 
             if (player.IsNew)
                 connection.Push<Protocol.s2c.system_require_player_name>(null);
@@ -105,60 +108,6 @@ namespace GameServer
         public static long Now()
         {
             return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        }
-
-        private static S2C.system_notify_player_avilable_payment.request Payments()
-        {
-            S2C.system_notify_player_avilable_payment.request push = new S2C.system_notify_player_avilable_payment.request();
-            push.available_payment = new List<S2C.system_notify_player_avilable_payment.request.payment_info>();
-            push.available_payment.Add(new S2C.system_notify_player_avilable_payment.request.payment_info
-            {
-                payment_id = 1,
-                fee = "6",
-                produce_id = new List<S2C.system_notify_player_avilable_payment.request.payment_produce_id>
-                {
-                    new S2C.system_notify_player_avilable_payment.request.payment_produce_id { channel = "internal", produce_id = "gold_60" },
-                },
-                icon_id = "1",
-                avilable_channel = new List<string> { "internal" },
-                avilable_platform = new List<string> { "Android" },
-                avilable_client_channel = new List<string> { "internal" },
-                subject = "60 gold",
-                body = "60 gold",
-                max_count = 0,
-                payment_reward = new List<S2C.system_item_info>
-                {
-                    new S2C.system_item_info { item_tag = 2, num = 60, outdate = 0 },
-                },
-                payment_type = 3,
-            });
-            return push;
-        }
-
-        /// <summary>
-        /// Ids 1-3: normal card packages (item 11), id 4: the VIP bag (item 12).
-        /// </summary>
-        private static S2C.shop_notify_shop_normal_item_info.request ShopItems()
-        {
-            S2C.shop_notify_shop_normal_item_info.request push = new S2C.shop_notify_shop_normal_item_info.request();
-            push.info = new List<S2C.shop_notify_shop_normal_item_info.request.shop_item_info>();
-            long[][] items = { new long[] { 1, 11, 1 }, new long[] { 2, 11, 10 }, new long[] { 3, 11, 50 }, new long[] { 4, 12, 1 } };
-            foreach (long[] item in items)
-            {
-                push.info.Add(new S2C.shop_notify_shop_normal_item_info.request.shop_item_info
-                {
-                    shop_item_id = item[0],
-                    max_buy_count = 99,
-                    min_buy_count = 1,
-                    gold_price = 10 * item[2],
-                    copper_price = 100 * item[2],
-                    start_time = 0,
-                    end_time = 0,
-                    item_content = new List<S2C.system_item_info> { new S2C.system_item_info { item_tag = item[1], num = item[2], outdate = 0 } },
-                    discount = 100,
-                });
-            }
-            return push;
         }
 
         private static string FirstNonEmpty(params string[] values)

@@ -1,6 +1,7 @@
 // Stand-in for the game server (not rebuilt): matchmaking. The ranked energy query
 // (matchmaking_auto_increase_energy) that the main scene sends; ranking_table is always present: the
-// top 10 players of the server by ranked mark. The queues are in Queue.cs (MatchQueue).
+// top 10 players of the server by ranked mark, filled up with stand-ins. The queues are in Queue.cs
+// (MatchQueue).
 using System.Collections.Generic;
 using System.Linq;
 using Sproto;
@@ -27,6 +28,16 @@ namespace GameServer
             rsp.ranking_table = connection.Server.Players.All().OrderByDescending(p => p.RankedMark).ThenBy(p => p.Id).Take(10)
                 .Select((p, i) => new C2S.matchmaking_auto_increase_energy.response.ranking_table_item { ranked = i + 1, mark = p.RankedMark, name = p.Name })
                 .ToList();
+            // The ladder's other seats are stand-ins (the rank panel offers the top 10 from 3 up).
+            while (rsp.ranking_table.Count < 10)
+            {
+                rsp.ranking_table.Add(new C2S.matchmaking_auto_increase_energy.response.ranking_table_item
+                {
+                    ranked = rsp.ranking_table.Count + 1,
+                    mark = 0,
+                    name = Battle.StandInName + " " + rsp.ranking_table.Count,
+                });
+            }
             return rsp;
         }
     }

@@ -17,19 +17,38 @@ namespace GameServer
         public bool IsNew = true;
         public long Copper = 1000;
         public long Gold = 100;
-        public long Dust;
+        public long Dust = 1000;
         public long Stone;
-        public long CardFragment;
+        public long CardFragment = 40;
         public long GameExp;
         public long RankedMark;
         public long RankedHighestMark;
         public long RankedEnergy = 10;
         public long RankedMaxEnergy = 10;
         public bool InBattle;
+        /// <summary>Shop.cs: package type -> count, the pending 3-choose-1 pool, VIP end (unix s), day of the last VIP reward.</summary>
+        public SortedDictionary<long, long> Packages = new SortedDictionary<long, long> { { Shop.PackNormal, 2 } };
+        public List<long> SelectingCards = new List<long>();
+        public long VipEndTime;
+        public long VipRewardDay;
+        /// <summary>Sign-ins left, daily points to spend and the daily card pool (0 = not drawn), Hub.cs.</summary>
+        public long SignRewardCount = 1;
+        public long DailyAvailablePoint = 60;
+        public List<long> DailyCardPool = new List<long> { 0, 0, 0 };
         /// <summary>card tag -> count</summary>
         public SortedDictionary<long, long> Cards = new SortedDictionary<long, long>();
         public List<S2C.system_card_set> Decks = new List<S2C.system_card_set>();
         public List<S2C.system_notify_player_mail_box.request.mail_item> Mails = new List<S2C.system_notify_player_mail_box.request.mail_item>();
+        /// <summary>Single mode (Mission.cs): unlocked and claimable levels, exp of factions 1-3.</summary>
+        public List<long> UnlockedLevels = Mission.StartLevels();
+        public List<long> RewardableLevels = new List<long>();
+        public long[] FactionExp = new long[3];
+        /// <summary>Guide (Guide.cs) and faction war loyal points (FactionWar.cs).</summary>
+        public bool GuideEnable = true;
+        public bool GuideAllFinished = true;
+        public long GuideIndex;
+        public long GuideBattleLevel;
+        public long LoyalPoint = FactionWar.StartLoyalPoint;
 
         /// <summary>
         /// Every field set, every list present (possibly empty).
@@ -40,8 +59,10 @@ namespace GameServer
             info.name = Name;
             info.player_id = Id;
             info.personal_card_set = new List<S2C.system_card_set>(Decks);
-            info.package_selecting_card = new List<long>();
+            info.package_selecting_card = new List<long>(SelectingCards);
             info.card_package_num_list = new List<S2C.card_package_num_info>();
+            foreach (KeyValuePair<long, long> package in Packages)
+                info.card_package_num_list.Add(new S2C.card_package_num_info { package_type = package.Key, num = package.Value });
             info.copper = Copper;
             info.gold = Gold;
             info.avilable_card = new List<S2C.card_num_list_info>();
@@ -49,39 +70,39 @@ namespace GameServer
                 info.avilable_card.Add(new S2C.card_num_list_info { card_tag = card.Key, num = card.Value });
             info.daily_task_level = 1;
             info.daily_task_point = 0;
-            info.daily_avilable_task_point = 0;
+            info.daily_avilable_task_point = DailyAvailablePoint;
             info.daily_task_max_point = 100;
             info.daily_next_card_reward_cost = 20;
-            info.daily_card_reward_pool = new List<long>();
+            info.daily_card_reward_pool = new List<long>(DailyCardPool);
             info.dust = Dust;
             info.stone = Stone;
-            info.sign_reward_count = 0;
+            info.sign_reward_count = SignRewardCount;
             info.sign_max_reward_count = 7;
             info.continuity_login_count = 1;
             info.player_title_id = 0;
             info.player_icon_id = 0;
-            info.vip = 0;
-            info.vip_end_time = 0;
-            info.unlock_mission_level = new List<long>();
-            info.rewardable_mission_level = new List<long>();
+            info.vip = VipEndTime > Login.Now() ? 1 : 0;
+            info.vip_end_time = VipEndTime;
+            info.unlock_mission_level = new List<long>(UnlockedLevels);
+            info.rewardable_mission_level = new List<long>(RewardableLevels);
             info.matchmaking_ranked_mark = RankedMark;
             info.matchmaking_ranked_highest_mark = RankedHighestMark;
             info.matchmaking_ranked_max_energy = RankedMaxEnergy;
             info.matchmaking_ranked_energy = RankedEnergy;
-            info.guide_enable = false;
-            info.guide_all_finished = true;
-            info.guide_current_index = 0;
+            info.guide_enable = GuideEnable;
+            info.guide_all_finished = GuideAllFinished;
+            info.guide_current_index = GuideIndex;
             info.matchmaking_ranked_game_ranking = 0;
             info.mission_faction_exp = new List<BaseInfo.mission_exp_info>();
             for (long faction = 1; faction <= 3; faction++)
-                info.mission_faction_exp.Add(new BaseInfo.mission_exp_info { faction = faction, exp = 0 });
-            info.mission_max_exp = 60;
+                info.mission_faction_exp.Add(new BaseInfo.mission_exp_info { faction = faction, exp = FactionExp[faction - 1] });
+            info.mission_max_exp = Mission.MaxExp;
             info.mission_free_faction = 0;
             info.unlock_system = new List<long>();
             info.game_exp = GameExp;
             info.card_fragment = CardFragment;
-            info.faction_war_faction = 0;
-            info.faction_war_loyalpoint = 0;
+            info.faction_war_faction = FactionWar.FactionOf(this);
+            info.faction_war_loyalpoint = LoyalPoint;
             return info;
         }
     }
@@ -121,6 +142,7 @@ namespace GameServer
                 player = new Player { Id = ++_lastId, Account = account };
                 foreach (KeyValuePair<long, long> card in StartingCards())
                     player.Cards[card.Key] = card.Value;
+                player.Decks.Add(Mission.StarterDeck(player));
                 player.Mails.Add(new S2C.system_notify_player_mail_box.request.mail_item
                 {
                     mail_id = 1,
@@ -137,7 +159,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A few visible cards of the card config: up to 3 leaders (1 each) and 12 others (2 each).
+        /// Visible cards of the card config: up to 3 leaders (1 each) and the Wei and neutral others (3 each, enough for a 30-card deck).
         /// </summary>
         private static Dictionary<long, long> StartingCards()
         {
@@ -159,14 +181,15 @@ namespace GameServer
                             if (card.Value.TryGetProperty("is_hidden", out value) && value.ValueKind == JsonValueKind.True)
                                 continue;
                             int type = card.Value.TryGetProperty("card_type", out value) && value.ValueKind == JsonValueKind.Number ? value.GetInt32() : 0;
+                            int faction = card.Value.TryGetProperty("card_faction", out value) && value.ValueKind == JsonValueKind.Number ? value.GetInt32() : 0;
                             if (type == 3 && leaders < 3)
                             {
                                 cards[tag] = 1;
                                 leaders++;
                             }
-                            else if ((type == 1 || type == 2) && others < 12)
+                            else if ((type == 1 || type == 2) && (faction == 1 || faction == 4))
                             {
-                                cards[tag] = 2;
+                                cards[tag] = 3;
                                 others++;
                             }
                         }

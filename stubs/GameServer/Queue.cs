@@ -8,8 +8,9 @@
 // *_leave_match_queue to each player. leave_match while waiting: *_leave_match_queue.
 // Ranked: a begin without energy is refused; each ranked battle spends one energy, a win adds one
 // to the mark, a loss takes one off; every SeasonGames ranked battles the season ends for the
-// player: matchmaking_notify_ranked_game_reward (a card, the season's highest mark), the mark is
-// reset, energy refilled (matchmaking_notify_ranked_game_reset_energy), then the base info.
+// player: matchmaking_notify_ranked_game_reward (a card and a normal pack, the season's highest
+// mark), the mark is reset, energy refilled (matchmaking_notify_ranked_game_reset_energy), then the
+// base info.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -85,9 +86,12 @@ namespace GameServer
             {
                 List<Entry> queue = _queues.GetOrCreateValue(c.Server);
                 Entry old = queue.Find(e => e.Player == player);
-                if (old != null && old.Match != null)
+                if (old != null && old.Match != null && old.Conn == c)
                     return false;
-                if (old != null)
+                // A pair left over from the player's previous link is called off.
+                if (old != null && old.Match != null)
+                    Cancel(queue, old.Match, c);
+                else if (old != null)
                     Remove(queue, old);
                 Entry entry = new Entry { Player = player, Conn = c, Mode = mode, DeckId = deckId };
                 queue.Add(entry);
@@ -324,16 +328,18 @@ namespace GameServer
             if (++season.Games < SeasonGames)
                 return;
             season.Games = 0;
-            // The season's reward: the strongest unit card of the config.
+            // The season's reward: the strongest unit card of the config and a normal card pack.
             CardDef reward = BattleCards.Defs.Values.Where(d => d.IsUnit && !d.Hidden).OrderByDescending(d => d.Power).ThenBy(d => d.Tag).First();
             long count;
             player.Cards.TryGetValue(reward.Tag, out count);
             player.Cards[reward.Tag] = count + 1;
+            player.Packages.TryGetValue(Shop.PackNormal, out count);
+            player.Packages[Shop.PackNormal] = count + 1;
             c.Push<Protocol.s2c.matchmaking_notify_ranked_game_reward>(new S2C.matchmaking_notify_ranked_game_reward.request
             {
                 reward_card_tag = reward.Tag,
-                reward_card_package_type = 1,
-                reward_card_package_num = 0,
+                reward_card_package_type = Shop.PackNormal,
+                reward_card_package_num = 1,
                 highest_ranked_mark = player.RankedHighestMark,
             });
             player.RankedMark = 0;

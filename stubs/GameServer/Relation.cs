@@ -1,10 +1,10 @@
 // Stand-in for the game server (not rebuilt): friends, friend requests, online status, chat and
 // friendly-match invites, kept per server instance in memory. Status strings are the client's:
-// "online", "afk" (shown as offline) and "playing". Result codes are the client's enumErrorCode
+// "online" and "afk" (shown as offline). Result codes are the client's enumErrorCode
 // (1 success, -1 already friends, -3 target not online, -4 no such player); 0 is any other refusal.
 // Pushes to another player go to that player's connection, found in the online registry fed by
 // Enter (at login) and Leave (when a link closes). An invite's id is the inviter's player id, as
-// the client keys invites by it.
+// the client keys invites by it; an accepted invite starts Battle.Start in game mode friendly.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Sproto;
@@ -30,9 +30,15 @@ namespace GameServer
             public readonly Dictionary<long, HashSet<long>> Friends = new Dictionary<long, HashSet<long>>();
             /// <summary>target id -> ids of the players asking to be friends, oldest first</summary>
             public readonly Dictionary<long, List<long>> Requests = new Dictionary<long, List<long>>();
-            /// <summary>inviter id -> invited id</summary>
-            public readonly Dictionary<long, long> Invites = new Dictionary<long, long>();
+            /// <summary>inviter id -> invited id and the inviter's deck</summary>
+            public readonly Dictionary<long, Invite> Invites = new Dictionary<long, Invite>();
             public readonly HashSet<Connection> Touched = new HashSet<Connection>();
+        }
+
+        private class Invite
+        {
+            public long Target;
+            public long Deck;
         }
 
         private static readonly ConditionalWeakTable<Server, State> _states = new ConditionalWeakTable<Server, State>();
@@ -87,9 +93,9 @@ namespace GameServer
                 s.Online.Remove(me.Id);
                 s.StatusSince[me.Id] = Login.Now();
                 CancelInvite(s, me);
-                foreach (KeyValuePair<long, long> invite in new List<KeyValuePair<long, long>>(s.Invites))
+                foreach (KeyValuePair<long, Invite> invite in new List<KeyValuePair<long, Invite>>(s.Invites))
                 {
-                    if (invite.Value == me.Id)
+                    if (invite.Value.Target == me.Id)
                         RefuseInvite(s, me, invite.Key);
                 }
                 PushStatusToFriends(s, me);
@@ -242,11 +248,11 @@ namespace GameServer
                     rsp.result = Refused;
                 else if (!s.Online.TryGetValue(req.target_id, out target))
                     rsp.result = NotFound;
-                else if (s.Invites.ContainsKey(me.Id) || target.Player.InBattle || me.InBattle)
+                else if (s.Invites.ContainsKey(me.Id))
                     rsp.result = Refused;
                 else
                 {
-                    s.Invites[me.Id] = req.target_id;
+                    s.Invites[me.Id] = new Invite { Target = req.target_id, Deck = req.card_set_id };
                     Push<Protocol.s2c.relation_invite_join_req>(s, target, new S2C.relation_invite_join_req.request
                     {
                         invite_id = me.Id,
@@ -267,10 +273,10 @@ namespace GameServer
             C2S.relation_invite_join_req_confirm.request req = (C2S.relation_invite_join_req_confirm.request)request;
             C2S.relation_invite_join_req_confirm.response rsp = new C2S.relation_invite_join_req_confirm.response();
             Connection inviter = null;
+            Invite invite = null;
             Run(connection, (s, me) =>
             {
-                long target;
-                if (!s.Invites.TryGetValue(req.invite_id, out target) || target != me.Id || !s.Online.TryGetValue(req.invite_id, out inviter))
+                if (!s.Invites.TryGetValue(req.invite_id, out invite) || invite.Target != me.Id || !s.Online.TryGetValue(req.invite_id, out inviter))
                 {
                     rsp.result = NotFound;
                     return;
@@ -278,8 +284,8 @@ namespace GameServer
                 s.Invites.Remove(req.invite_id);
                 rsp.result = Success;
             });
-            if (inviter != null)
-                StartFriendlyBattle(inviter, connection);
+            if (rsp.result == Success)
+                Battle.Start(inviter, connection, (int)GameConst.GameMode.kFriendly, invite.Deck, req.card_set_id);
             return rsp;
         }
 
@@ -287,7 +293,12 @@ namespace GameServer
         {
             C2S.relation_invite_join_req_refuse.request req = (C2S.relation_invite_join_req_refuse.request)request;
             C2S.relation_invite_join_req_refuse.response rsp = new C2S.relation_invite_join_req_refuse.response();
-            Run(connection, (s, me) => rsp.result = RefuseInvite(s, me, req.invite_id));
+            Run(connection, (s, me) =>
+            {
+                rsp.result = RefuseInvite(s, me, req.invite_id);
+                // the refused invite is gone for the refuser too, so a later one from the same friend shows
+                Push<Protocol.s2c.relation_friend_invite_join_game_del>(s, connection, new S2C.relation_friend_invite_join_game_del.request { player_id = req.invite_id });
+            });
             return rsp;
         }
 
@@ -303,8 +314,8 @@ namespace GameServer
         /// </summary>
         private static bool RefuseInvite(State s, Player me, long inviterId)
         {
-            long target;
-            if (!s.Invites.TryGetValue(inviterId, out target) || target != me.Id)
+            Invite invite;
+            if (!s.Invites.TryGetValue(inviterId, out invite) || invite.Target != me.Id)
                 return false;
             s.Invites.Remove(inviterId);
             Connection inviter;
@@ -318,49 +329,14 @@ namespace GameServer
         /// </summary>
         private static bool CancelInvite(State s, Player me)
         {
-            long target;
-            if (!s.Invites.TryGetValue(me.Id, out target))
+            Invite invite;
+            if (!s.Invites.TryGetValue(me.Id, out invite))
                 return false;
             s.Invites.Remove(me.Id);
             Connection invited;
-            if (s.Online.TryGetValue(target, out invited))
+            if (s.Online.TryGetValue(invite.Target, out invited))
                 Push<Protocol.s2c.relation_friend_invite_join_game_del>(s, invited, new S2C.relation_friend_invite_join_game_del.request { player_id = me.Id });
             return true;
-        }
-
-        /// <summary>
-        /// gameplay_startup in game mode friendly to both players, each with both profiles.
-        /// </summary>
-        private static void StartFriendlyBattle(Connection a, Connection b)
-        {
-            S2C.gameplay_startup.request push = new S2C.gameplay_startup.request();
-            push.profile_list = new List<S2C.gameplay_player_profile>();
-            push.addtion_info = new List<S2C.gameplay_startup.request.startup_addtion_info>();
-            foreach (Player p in new[] { a.Player, b.Player })
-            {
-                push.profile_list.Add(new S2C.gameplay_player_profile
-                {
-                    player_id = p.Id,
-                    hand = new List<S2C.gameplay_card_profile>(),
-                    discarded_card = new List<S2C.gameplay_card_profile>(),
-                    leader_card = new List<S2C.gameplay_card_profile>(),
-                    unused_leader_card = new List<long>(),
-                    win_round = new List<bool>(),
-                });
-                push.addtion_info.Add(new S2C.gameplay_startup.request.startup_addtion_info
-                {
-                    player_id = p.Id,
-                    player_name = p.Name,
-                    leader_card = new List<S2C.card_num_list_info>(),
-                });
-            }
-            push.in_battle = false;
-            push.timeout = 30;
-            push.start_time = Login.Now();
-            push.game_mode = (long)GameConst.GameMode.kFriendly;
-            a.Push<Protocol.s2c.gameplay_startup>(push);
-            b.Push<Protocol.s2c.gameplay_startup>(push);
-            a.Flush();
         }
 
         private static void PushStatusToFriends(State s, Player me)
@@ -483,10 +459,7 @@ namespace GameServer
 
         private static string Status(State s, long id)
         {
-            Connection c;
-            if (!s.Online.TryGetValue(id, out c))
-                return "afk";
-            return c.Player.InBattle ? "playing" : "online";
+            return s.Online.ContainsKey(id) ? "online" : "afk";
         }
 
         private static long Since(State s, long id)

@@ -5,6 +5,7 @@
 //   "SomeArray": 4                -> an array/list of objects gets 4 blank placeholders (children SomeArray0..3)
 //   "SomeValues": [1, 2, 3]       -> an array/list of numbers or strings takes the values
 //   "SomeVector": [0.5, 1]        -> a Vector2/Vector3 takes the values
+//   "SomePrefab": "SomeComponent" -> a GameObject field gets its blank placeholder carrying that component
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -81,6 +82,17 @@ namespace UnityEngine
                 int k = 0;
                 foreach (JsonElement e in v.EnumerateArray()) n[k++] = e.GetSingle();
                 return ft == typeof(Vector2) ? (object)new Vector2(n[0], n[1]) : new Vector3(n[0], n[1], n[2]);
+            }
+            if (ft == typeof(GameObject) && v.ValueKind == JsonValueKind.String)
+            {
+                GameObject g = (GameObject)Blank(ft, name, owner, 0);
+                Type ct = null;
+                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    if ((ct = asm.GetType(v.GetString())) != null) break;
+                }
+                if (ct != null) g.AddComponent(ct);
+                return g;
             }
             if (ft.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(ft, v.GetString()) : Enum.ToObject(ft, v.GetInt64());
             if (ft == typeof(string)) return v.GetString();

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
+[Collection("Engine")]
 public class EventDispatcherTests
 {
     [Fact]
@@ -9,15 +10,18 @@ public class EventDispatcherTests
     {
         var received = new List<object>();
         EventDispatcherDelegate listener = (eventName, args) => { received.Add(args[0]); return null; };
+        EventDispatcher.Instance.RegistEvent<Protocol.s2c.system_notify_active_event_list>(listener);
         EventDispatcher.Instance.RegistEvent<Protocol.s2c.gameplay_log_draw_card>(listener);
         try
         {
             // NetworkManager's rpc handler raises the push as an event keyed by the message type,
-            // on the main thread (Loom, next frame)
+            // on the main thread (Loom, next frame); a push no manager handles, so removing the
+            // handler afterwards takes none of theirs away
             Loom loom = Loom.Instance;
-            NetworkManager.Instance.AddRpcHandler<Protocol.s2c.gameplay_log_draw_card>(null);
-            var pushed = new SprotoType.s2c.gameplay_log_draw_card.request { player_id = 7 };
-            Assert.True(NetworkManager.Instance.DispatchS2CRpcEvent(Protocol.s2c.gameplay_log_draw_card.Tag, pushed));
+            NetworkManager.Instance.AddRpcHandler<Protocol.s2c.system_notify_active_event_list>(null);
+            var pushed = new SprotoType.s2c.system_notify_active_event_list.request();
+            Assert.True(NetworkManager.Instance.DispatchS2CRpcEvent(Protocol.s2c.system_notify_active_event_list.Tag, pushed));
+            Assert.Empty(received);
             Engine.Frame(0.02f);
             Assert.Equal(new object[] { pushed }, received);
 
@@ -30,8 +34,9 @@ public class EventDispatcherTests
         }
         finally
         {
+            EventDispatcher.Instance.RemoveEvent<Protocol.s2c.system_notify_active_event_list>(listener);
             EventDispatcher.Instance.RemoveEvent<Protocol.s2c.gameplay_log_draw_card>(listener);
-            NetworkManager.Instance.RemoveRpcHandler<Protocol.s2c.gameplay_log_draw_card>();
+            NetworkManager.Instance.RemoveRpcHandler<Protocol.s2c.system_notify_active_event_list>();
         }
     }
 

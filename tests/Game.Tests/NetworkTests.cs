@@ -1,82 +1,67 @@
 using System;
-using System.Diagnostics;
 using System.Threading;
-using Sproto;
-using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// Issue 7 on the session's live connection: replies and pushes reach the main thread, and Kernel's
+/// reconnect logs in again on a new connection.
+/// </summary>
+[Collection("Engine")]
+[JobOrder(2)]
 public class NetworkTests
 {
-    static void RunFrames(Func<bool> done)
+    static SprotoType.c2s.sync_time.response SyncTime(long localTime, Action<int> onThread)
     {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
+        SprotoType.c2s.sync_time.response sync = null;
+        var req = new SprotoType.c2s.sync_time.request { local_time = localTime };
+        NetworkManager.Instance.SendRpcMsg<Protocol.c2s.sync_time>(req, rsp =>
         {
-            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "timed out waiting for the server");
-            Engine.Frame();
-            Thread.Sleep(5);
-        }
-    }
-
-    static bool Connect(int port)
-    {
-        bool? connected = null;
-        NetworkManager.Instance.ConnectServer("127.0.0.1", port, ok => connected = ok);
-        RunFrames(() => connected != null);
-        return connected.Value;
+            onThread(Thread.CurrentThread.ManagedThreadId);
+            sync = (SprotoType.c2s.sync_time.response)rsp;
+        });
+        GameSession.RunUntil("sync_time reply", () => null != sync, 10);
+        return sync;
     }
 
     [Fact]
-    public void LoginGetsReplyAndBaseInfoPushOnMainThreadAndReconnectWorks()
+    public void ReplyAndPushArriveOnTheMainThreadAndReconnectLogsInAgain()
     {
-        int port = GameServer.GameServerHost.FreePort();
-        using (GameServer.GameServerHost.Start(port))
+        GameSession.Instance.Main();
+        int mainThread = Thread.CurrentThread.ManagedThreadId;
+
+        // a request's reply runs its handler on the main thread
+        int replyThread = -1;
+        SprotoType.c2s.sync_time.response sync = SyncTime(4321, id => replyThread = id);
+        Assert.Equal(mainThread, replyThread);
+        Assert.Equal(4321, sync.local_time);
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        Assert.InRange(sync.logic_time / 100, now - 60, now + 60);
+
+        // Kernel's reconnect: a new connection, the token login, and the base info push it causes
+        // goes through InfoManager's rpc handler and the event on the main thread
+        SprotoType.s2c.system_notify_player_base_info.request pushed = null;
+        int pushThread = -1;
+        EventDispatcherDelegate listener = (eventName, args) =>
         {
-            int mainThread = Thread.CurrentThread.ManagedThreadId;
-            NetworkManager.Instance.Init();
-            Assert.True(Connect(port));
-
-            SprotoType.c2s.system_login.response login = null;
-            int replyThread = -1;
-            SprotoType.s2c.system_notify_player_base_info.request handled = null;
-            object raised = null;
-            EventDispatcherDelegate listener = (eventName, args) => { raised = args[0]; return null; };
-            NetworkManager.Instance.AddRpcHandler<Protocol.s2c.system_notify_player_base_info>(
-                req => handled = (SprotoType.s2c.system_notify_player_base_info.request)req);
-            EventDispatcher.Instance.RegistEvent<Protocol.s2c.system_notify_player_base_info>(listener);
-            try
-            {
-                var req = new SprotoType.c2s.system_login.request { account_id = "network-test", version = "0.0.1" };
-                NetworkManager.Instance.SendRpcMsg<Protocol.c2s.system_login>(req, rsp =>
-                {
-                    login = (SprotoType.c2s.system_login.response)rsp;
-                    replyThread = Thread.CurrentThread.ManagedThreadId;
-                });
-                RunFrames(() => login != null && raised != null);
-
-                Assert.Equal(1, login.result);
-                Assert.False(login.in_battle);
-                Assert.Equal(mainThread, replyThread);
-                Assert.Same(handled, raised);
-                Assert.NotEmpty(handled.base_info.avilable_card);
-                Assert.NotNull(handled.base_info.personal_card_set);
-
-                // Kernel's reconnect: disconnect, connect again, and requests are answered again
-                NetworkManager.Instance.Disconnect();
-                Assert.True(Connect(port));
-                SprotoType.c2s.sync_time.response sync = null;
-                var syncReq = new SprotoType.c2s.sync_time.request { local_time = 4321 };
-                NetworkManager.Instance.SendRpcMsg<Protocol.c2s.sync_time>(syncReq, rsp => sync = (SprotoType.c2s.sync_time.response)rsp);
-                RunFrames(() => sync != null);
-                Assert.Equal(4321, sync.local_time);
-                Assert.InRange(sync.logic_time / 100, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 60);
-            }
-            finally
-            {
-                EventDispatcher.Instance.RemoveEvent<Protocol.s2c.system_notify_player_base_info>(listener);
-                NetworkManager.Instance.RemoveRpcHandler<Protocol.s2c.system_notify_player_base_info>();
-                NetworkManager.Instance.Disconnect();
-            }
+            pushed = (SprotoType.s2c.system_notify_player_base_info.request)args[0];
+            pushThread = Thread.CurrentThread.ManagedThreadId;
+            return null;
+        };
+        EventDispatcher.Instance.RegistEvent<Protocol.s2c.system_notify_player_base_info>(listener);
+        try
+        {
+            Kernel.Instance.ReConnect();
+            Assert.False(Kernel.Instance.IsPlayerLogined);
+            GameSession.RunUntil("logged in again", () => Kernel.Instance.IsPlayerLogined && null != pushed, 10);
         }
+        finally
+        {
+            EventDispatcher.Instance.RemoveEvent<Protocol.s2c.system_notify_player_base_info>(listener);
+        }
+        Assert.Equal(mainThread, pushThread);
+        Assert.Equal((long)InfoManager.Instance.PlayerID, pushed.base_info.player_id);
+        Assert.NotEmpty(pushed.base_info.avilable_card);
+        Assert.Equal(4322, SyncTime(4322, id => { }).local_time);
+        Assert.NotNull(UnityEngine.Engine.Find("MainScene"));
     }
 }
