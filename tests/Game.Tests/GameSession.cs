@@ -23,7 +23,7 @@ public sealed class GameSession
     static GameSession _instance;
     static Exception _startFailure;
 
-    public readonly GameServer.Server Server;
+    public GameServer.Server Server { get; private set; }
     public readonly int Port;
     public readonly string Root;
     /// <summary>J1: the server's newer resource set was unpacked before Kernel started.</summary>
@@ -87,6 +87,17 @@ public sealed class GameSession
             && null != (main = Engine.Find("MainScene").GetComponent<MainSceneController>())
             && null != InfoManager.Instance.CurPlayerInfo);
         return main;
+    }
+
+    /// <summary>
+    /// The link is lost: the server stops and a new one comes up on the same port. Its state is
+    /// fresh (the client's account is new there), so the class that calls this runs last.
+    /// </summary>
+    public GameServer.Server RestartServer()
+    {
+        Server.Dispose();
+        Server = (GameServer.Server)GameServer.GameServerHost.Start(Port);
+        return Server;
     }
 
     /// <summary>The server's record of the logged-in player.</summary>
