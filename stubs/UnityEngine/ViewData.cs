@@ -2,7 +2,7 @@
 // needs. Assets/Views/<ComponentType>.json (beside StreamingAssets) holds the values the scene or prefab would
 // have saved for that component type (base types first, then the type itself):
 //   "SomeCount": 8                -> a number, bool, string or enum field takes the value
-//   "SomeArray": 4                -> an array/list of objects gets 4 blank placeholders (children SomeArray0..3)
+//   "SomeArray": 4                -> an array/list of objects (or [Serializable] classes) gets 4 blank placeholders
 //   "SomeValues": [1, 2, 3]       -> an array/list of numbers or strings takes the values
 //   "SomeVector": [0.5, 1]        -> a Vector2/Vector3 takes the values
 //   "SomePrefab": "SomeComponent" -> a GameObject field gets its blank placeholder carrying that component
@@ -58,7 +58,7 @@ namespace UnityEngine
             if (et != null)
             {
                 List<object> items = new List<object>();
-                if (v.ValueKind == JsonValueKind.Number && typeof(Object).IsAssignableFrom(et))
+                if (v.ValueKind == JsonValueKind.Number && (typeof(Object).IsAssignableFrom(et) || IsSerializableClass(et)))
                 {
                     for (int i = 0; i < v.GetInt32(); i++) items.Add(Blank(et, name + i, owner, 0));
                 }
