@@ -15,7 +15,6 @@ public class DeckCardLeader : BaseUI
     private BaseDescCardLeader _descCardLeader;
     private CardInfo _notHasInfo;
     private bool _isGrey;
-    private bool _isLongPressed;
 
     protected override void InitEvent()
     {
@@ -23,8 +22,6 @@ public class DeckCardLeader : BaseUI
 
         LongPressEventTrigger trigger = LongPressEventTrigger.Get(gameObject);
         trigger.IsLongPressIgnorePointExit = true;
-        // The click that follows a long press is dropped; a new press clears the mark.
-        trigger.OnPress += (press, eventData) => { if (press) _isLongPressed = false; };
         trigger.OnClick += OnClick;
         trigger.onLongPress.AddListener(OnLongPressed);
         trigger.onLongPressRelease.AddListener(OnLongPressReleased);
@@ -64,7 +61,7 @@ public class DeckCardLeader : BaseUI
     private void OnClick(PointerEventData eventData)
     {
         DeckEditePanel editePanel = GetComponentInParent<DeckEditePanel>();
-        if (_isLongPressed || null == editePanel || _notHasInfo.cardNum <= 0)
+        if (null == editePanel || _notHasInfo.cardNum <= 0)
         {
             return;
         }
@@ -73,7 +70,6 @@ public class DeckCardLeader : BaseUI
 
     private void OnLongPressed()
     {
-        _isLongPressed = true;
         UIManager.Instance.ShowUI<CardDescPanel>(true, _descCardLeader.CardInfo, transform);
     }
 

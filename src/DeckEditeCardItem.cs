@@ -17,7 +17,6 @@ public class DeckEditeCardItem : DeckPanelBaseCard
     private DeckEditePanel _deckEditePanel;
     private DeckRecommendPanel _deckRecommendPanel;
     private CardInfo _notHasInfo;
-    private bool _isLongPressed;
 
     protected override void InitEvent()
     {
@@ -25,8 +24,6 @@ public class DeckEditeCardItem : DeckPanelBaseCard
 
         LongPressEventTrigger trigger = LongPressEventTrigger.Get(gameObject);
         trigger.IsLongPressIgnorePointExit = true;
-        // The click that follows a long press is dropped; a new press clears the mark.
-        trigger.OnPress += (press, eventData) => { if (press) _isLongPressed = false; };
         trigger.OnClick += OnClick;
         trigger.onLongPress.AddListener(OnLongPressed);
         trigger.onLongPressRelease.AddListener(OnLongPressReleased);
@@ -124,7 +121,7 @@ public class DeckEditeCardItem : DeckPanelBaseCard
 
     private void OnClick(PointerEventData eventData)
     {
-        if (_isLongPressed || null == _deckEditePanel || _deckEditePanel.IsDragging)
+        if (null == _deckEditePanel || _deckEditePanel.IsDragging)
         {
             return;
         }
@@ -141,7 +138,6 @@ public class DeckEditeCardItem : DeckPanelBaseCard
 
     private void OnLongPressed()
     {
-        _isLongPressed = true;
         if (null != _deckEditePanel)
         {
             _deckEditePanel.IsChildLongPress = true;

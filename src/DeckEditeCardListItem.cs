@@ -12,7 +12,6 @@ public class DeckEditeCardListItem : DeckPanelBaseCard
 
     private DeckEditePanel _deckEditePanel;
     private CardConfigData _cardData;
-    private bool _isLongPressed;
 
     protected override void InitEvent()
     {
@@ -20,8 +19,6 @@ public class DeckEditeCardListItem : DeckPanelBaseCard
 
         LongPressEventTrigger trigger = LongPressEventTrigger.Get(gameObject);
         trigger.IsLongPressIgnorePointExit = true;
-        // The click that follows a long press is dropped; a new press clears the mark.
-        trigger.OnPress += (press, eventData) => { if (press) _isLongPressed = false; };
         trigger.OnClick += OnClick;
         trigger.onLongPress.AddListener(OnLongPressed);
         trigger.onLongPressRelease.AddListener(OnLongPressReleased);
@@ -46,7 +43,7 @@ public class DeckEditeCardListItem : DeckPanelBaseCard
 
     private void OnClick(PointerEventData eventData)
     {
-        if (_isLongPressed || _deckEditePanel.IsDragging)
+        if (_deckEditePanel.IsDragging)
         {
             return;
         }
@@ -69,7 +66,6 @@ public class DeckEditeCardListItem : DeckPanelBaseCard
 
     private void OnLongPressed()
     {
-        _isLongPressed = true;
         _deckEditePanel.IsChildLongPress = true;
         UIManager.Instance.ShowUI<CardDescPanel>(true, BaseCardWidget.BaseInfo, transform);
     }
