@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using Sproto;
@@ -17,93 +15,9 @@ using S2C = SprotoType.s2c;
 [Collection("Engine")]
 public class BattleTests
 {
-    /// <summary>
-    /// Requests with a session; replies and pushes are kept in arrival order.
-    /// </summary>
-    class Client
+    static TestClient Login(int port, string account, out long id)
     {
-        readonly WebSocket _socket;
-        readonly List<KeyValuePair<long, SprotoTypeBase>> _replies = new List<KeyValuePair<long, SprotoTypeBase>>();
-        readonly Dictionary<long, int> _tags = new Dictionary<long, int>();
-        public readonly List<KeyValuePair<int, SprotoTypeBase>> Pushes = new List<KeyValuePair<int, SprotoTypeBase>>();
-        public int Cursor;
-        long _session;
-
-        public Client(int port)
-        {
-            _socket = new WebSocket(new Uri("ws://127.0.0.1:" + port + "/"));
-            for (System.Collections.IEnumerator connect = _socket.Connect(); connect.MoveNext();)
-                Thread.Sleep(5);
-        }
-
-        public T Call<P, T>(SprotoTypeBase body) where T : SprotoTypeBase
-        {
-            MemoryStream raw = new MemoryStream();
-            long session = ++_session;
-            _tags[session] = Protocol.Instance.Protocol[typeof(P)];
-            byte[] header = new C2S.package { type = _tags[session], session = session }.encode();
-            raw.Write(header, 0, header.Length);
-            byte[] data = body != null ? body.encode() : new byte[0];
-            raw.Write(data, 0, data.Length);
-            _socket.Send(SprotoPack.pack(raw.ToArray()));
-            Receive(() => _replies.Any(r => r.Key == session));
-            return (T)_replies.First(r => r.Key == session).Value;
-        }
-
-        /// <summary>
-        /// The next push after the cursor (of tag P when given).
-        /// </summary>
-        public KeyValuePair<int, SprotoTypeBase> Next(Type marker = null)
-        {
-            int tag = null != marker ? Protocol.Instance.Protocol[marker] : -1;
-            int i = -1;
-            Receive(() => (i = Pushes.FindIndex(Cursor, p => tag < 0 || p.Key == tag)) >= 0);
-            Cursor = i + 1;
-            return Pushes[i];
-        }
-
-        public T Next<P, T>() where T : SprotoTypeBase
-        {
-            return (T)Next(typeof(P)).Value;
-        }
-
-        void Receive(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15), "timed out waiting for the server");
-                byte[] frame = _socket.Recv();
-                if (null == frame)
-                {
-                    Thread.Sleep(5);
-                    continue;
-                }
-                for (int pos = 0; pos < frame.Length; pos += 2 + ((frame[pos] << 8) | frame[pos + 1]))
-                {
-                    byte[] packet = new byte[(frame[pos] << 8) | frame[pos + 1]];
-                    Buffer.BlockCopy(frame, pos + 2, packet, 0, packet.Length);
-                    byte[] unpacked = SprotoPack.unpack(packet);
-                    S2C.package h = new S2C.package();
-                    int offset = h.init(unpacked, 0);
-                    Array.Resize(ref unpacked, Math.Max(unpacked.Length, offset + 2));
-                    if (h.HasType)
-                        Pushes.Add(new KeyValuePair<int, SprotoTypeBase>((int)h.type, Protocol.Instance.Protocol.GenRequest((int)h.type, unpacked, offset)));
-                    else
-                        _replies.Add(new KeyValuePair<long, SprotoTypeBase>(h.session, Protocol.Instance.Protocol.GenResponse(_tags[h.session], unpacked, offset)));
-                }
-            }
-        }
-
-        public void Close()
-        {
-            _socket.Close();
-        }
-    }
-
-    static Client Login(int port, string account, out long id)
-    {
-        Client client = new Client(port);
+        TestClient client = new TestClient(port);
         client.Call<Protocol.c2s.system_login, C2S.system_login.response>(new C2S.system_login.request { account_id = account, version = "0.0.1" });
         id = client.Next<Protocol.s2c.system_notify_player_base_info, S2C.system_notify_player_base_info.request>().base_info.player_id;
         return client;
@@ -112,7 +26,7 @@ public class BattleTests
     /// <summary>
     /// Casual queue, the stand-in opponent after its wait, agree, standby; returns the startup.
     /// </summary>
-    static S2C.gameplay_startup.request StartCasualBattle(Client client)
+    static S2C.gameplay_startup.request StartCasualBattle(TestClient client)
     {
         Assert.True(client.Call<Protocol.c2s.matchmaking_normal_begin_match, C2S.matchmaking_normal_begin_match.response>(new C2S.matchmaking_normal_begin_match.request()).result);
         client.Next<Protocol.s2c.matchmaking_normal_require_confirm_match, S2C.matchmaking_normal_require_confirm_match.request>();
@@ -129,7 +43,7 @@ public class BattleTests
         using (GameServer.GameServerHost.Start(port))
         {
             long me;
-            Client client = Login(port, "battle-rules", out me);
+            TestClient client = Login(port, "battle-rules", out me);
             try
             {
                 StartCasualBattle(client);
@@ -199,7 +113,7 @@ public class BattleTests
         using (GameServer.GameServerHost.Start(port))
         {
             long me;
-            Client client = Login(port, "battle-surrender", out me);
+            TestClient client = Login(port, "battle-surrender", out me);
             try
             {
                 long enemy = StartCasualBattle(client).profile_list.First(p => p.player_id != me).player_id;
@@ -223,7 +137,7 @@ public class BattleTests
         {
             ((GameServer.Server)host).Players.FindOrCreate("battle-ranked").RankedEnergy = 0;
             long me;
-            Client client = Login(port, "battle-ranked", out me);
+            TestClient client = Login(port, "battle-ranked", out me);
             try
             {
                 Assert.False(client.Call<Protocol.c2s.matchmaking_ranked_begin_match, C2S.matchmaking_ranked_begin_match.response>(
