@@ -141,19 +141,28 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>"Root/Child/Grandchild": the first segment is a root's name, the rest as Transform.Find takes it.</summary>
+        /// <summary>"Root/Child/Grandchild": the first segment is a root's name, then child names; the first path that matches.</summary>
         public static GameObject Find(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            int slash = path.IndexOf('/');
-            string rootName = slash < 0 ? path : path.Substring(0, slash);
-            string rest = slash < 0 ? null : path.Substring(slash + 1);
+            string[] names = path.Split('/');
             foreach (GameObject root in RootGameObjects)
             {
-                if (root.name != rootName) continue;
-                if (string.IsNullOrEmpty(rest)) return root;
-                Transform t = root._transform.Find(rest);
+                Transform t = root.name == names[0] ? Find(root._transform, names, 1) : null;
                 if (t != null) return t._gameObject;
+            }
+            return null;
+        }
+
+        // Tries every child of a repeated name, so a path reaches past the first of same-named siblings.
+        private static Transform Find(Transform t, string[] names, int i)
+        {
+            if (i == names.Length) return t;
+            for (int c = 0; c < t.childCount; c++)
+            {
+                Transform child = t.GetChild(c);
+                Transform found = child.name == names[i] ? Find(child, names, i + 1) : null;
+                if (found != null) return found;
             }
             return null;
         }

@@ -6,6 +6,8 @@
 //   "SomeValues": [1, 2, 3]       -> an array/list of numbers or strings takes the values
 //   "SomeVector": [0.5, 1]        -> a Vector2/Vector3 takes the values
 //   "SomePrefab": "SomeComponent" -> a GameObject field gets its blank placeholder carrying that component
+//   "SomePart": {"position": [0, 1, 0], "size": [10, 1]} -> a GameObject or component field gets its blank
+//                                 placeholder at that local position (and a RectTransform that size)
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -93,6 +95,15 @@ namespace UnityEngine
                 }
                 if (ct != null) g.AddComponent(ct);
                 return g;
+            }
+            if (v.ValueKind == JsonValueKind.Object && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)))
+            {
+                object o = Blank(ft, name, owner, 0);
+                Transform t = o is GameObject ? ((GameObject)o)._transform : ((Component)o).transform;
+                JsonElement e;
+                if (v.TryGetProperty("position", out e)) t.localPosition = (Vector3)ViewValue(typeof(Vector3), e, name, owner);
+                if (v.TryGetProperty("size", out e) && t is RectTransform) ((RectTransform)t).sizeDelta = (Vector2)ViewValue(typeof(Vector2), e, name, owner);
+                return o;
             }
             if (ft.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(ft, v.GetString()) : Enum.ToObject(ft, v.GetInt64());
             if (ft == typeof(string)) return v.GetString();

@@ -4,26 +4,26 @@ using Xunit;
 
 /// <summary>
 /// J18-J20 on the session's start, through the panels as a player clicks them: a casual match from
-/// the hub's button (deck, waiting, confirm) into the battle scene, the mulligan, the leader pick
-/// and a pass each round until the result panel, then back to the main scene; a ranked match
-/// spends energy (shown on the rank panel) and the surrender ends it.
+/// the hub's button (deck, waiting, confirm) into the battle scene, the mulligan, the leader pick,
+/// a hand card dragged onto its row, then a pass each round until the result panel, then back to
+/// the main scene; the rank panel's energy and top 10, a queue left, ranked matches that spend
+/// energy and end by surrender, the energy shop offered without energy, and the season's reward.
 /// </summary>
 [Collection("Engine")]
 [JobOrder(7)]
 public class BattleFlowTests
 {
     [Fact]
-    public void CasualMatchPlaysToItsResultAndSurrenderEndsARankedOne()
+    public void CasualMatchPlaysToItsResult()
     {
         MainSceneController main = GameSession.Instance.Main();
-        GameServer.Player player = GameSession.Instance.Player;
-        // ranked opens at level 3: the battles behind it (the casual one's exp comes on top)
-        player.GameExp = BaseDataConfig.Ins.PlayerInfoConfigData.GetPlayerExp(3);
+        // ranked opens at level 3: the battles behind it (this one's base info brings it)
+        GameSession.Instance.Player.GameExp = BaseDataConfig.Ins.PlayerInfoConfigData.GetPlayerExp(3);
 
         // J18: begin -> deck -> waiting -> the confirm after the stand-in's wait -> agree -> battle
         GameObject scene = StartMatch(main, main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginMatch.gameObject);
 
-        // J20: keep the hand, pick the first leader, then pass on each of our rounds
+        // J20: keep the hand, pick the first leader, play a card, then pass on each of our rounds
         BattleConfirmHandCardPanel hand = null;
         GameSession.RunUntil("mulligan", () => null != (hand = scene.GetComponentInChildren<BattleConfirmHandCardPanel>()));
         EventSystem.Click(hand.BtnConfirm.gameObject);
@@ -32,12 +32,27 @@ public class BattleFlowTests
         EventSystem.Click(leader.BtnSelect.gameObject);
         EventSystem.Click(scene.GetComponentInChildren<BattleConfirmHeroPanel>().BtnConfirm.gameObject);
         BattleInfoPanel3D info = scene.GetComponentInChildren<BattleInfoPanel3D>();
+        BattleGame3D self = scene.GetComponent<BattleSceneController3D>().BattleGameSelfGO.GetComponent<BattleGame3D>();
         BattleGameResultPanel result = null;
         int passes = 0;
         GameSession.RunUntil("game result", () =>
         {
             BattleInfo battle = BattleManager.Instance.CurBattleInfo;
-            if (info.BtnQuitRound.activeInHierarchy && battle.IsCanContinue && !battle.PlayerInfoSelf.IsPassed)
+            BattleCard3D card = null;
+            BattleField3D row = null;
+            foreach (BattleCard3D c in self.HandCardArea.GetComponentsInChildren<BattleCard3D>())
+            {
+                card = c;
+                if (null != (row = System.Array.Find(self.GetComponentsInChildren<BattleField3D>(), f => c.CardInfo.IsAvailableField(f.FieldInfo))))
+                    break;
+            }
+            if (info.BtnQuitRound.activeInHierarchy && battle.IsCanContinue && "0" == info.TextGamePowerSelf.text && null != row)
+            {
+                // the first move: a hand card dragged onto one of our rows that it may take
+                EventSystem.Drag(card.gameObject, row.gameObject);
+                GameSession.RunUntil("card on its row", () => card.CardInfo.CardPower + "" == info.TextGamePowerSelf.text && card.transform.IsChildOf(row.transform));
+            }
+            else if (info.BtnQuitRound.activeInHierarchy && battle.IsCanContinue && !battle.PlayerInfoSelf.IsPassed)
             {
                 EventSystem.Click(info.BtnQuitRound);
                 passes++;
@@ -48,27 +63,80 @@ public class BattleFlowTests
         Assert.True(2 == passes, "one pass a turn: two turns lost");
         Assert.True(result.GameResultMarkLost.activeInHierarchy, "passing every round loses");
         EventSystem.Click(result.BtnCloseGameResultMark.gameObject);
-        main = Exit(result);
+        Exit(result);
+    }
 
-        // J19: the rank panel shows the energy; a ranked start spends one, surrender ends the battle
-        // (the panel's trophy has no star rows in the view data, so its Show stops after the energy)
-        EventSystem.Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginRankMatch.gameObject);
-        RankPanel rank = main.RankMatchPanelGO.GetComponent<RankPanel>();
+    [Fact]
+    public void RankedShowsEnergyAndTop10LeavesAQueueOffersTheEnergyShopAndEndsASeason()
+    {
+        MainSceneController main = GameSession.Instance.Main();
+        GameServer.Player player = GameSession.Instance.Player;
+
+        // J19: the rank panel shows the energy and the top 10
+        RankPanel rank = OpenRank(main);
         long energy = player.RankedEnergy;
         GameSession.RunUntil("energy on the rank panel", () => energy + "/" + player.RankedMaxEnergy == rank.TextEnergyNum.text);
-        scene = StartMatch(main, rank.BtnBeginMatch.gameObject);
+        EventSystem.Click(rank.BtnMoveNext.gameObject);
+        GameSession.RunUntil("top 10", () => 10 == rank.RankTop10PanelGO.GetComponentsInChildren<RankTop10Item>().Length);
+
+        // a queue left before the stand-in takes the seat brings no match
+        MatchmakingWaitingPanel waiting = Queue(main, rank.BtnBeginMatch.gameObject);
+        EventSystem.Click(waiting.BtnLeaveMatchmaking.gameObject);
+        GameSession.RunUntil("queue left", () => !waiting.gameObject.activeInHierarchy);
+        GameSession.Wait(GameServer.MatchQueue.StandInWaitMs / 1000f + 1);
+        Assert.Null(UIManager.Instance.GlobalCanvas.GetComponentInChildren<MatchmakingConfirmPanel>());
+
+        // a ranked start spends one energy, surrender ends the battle
+        main = Surrender(StartMatch(main, rank.BtnBeginMatch.gameObject));
+        rank = OpenRank(main);
+        GameSession.RunUntil("energy spent", () => energy - 1 + "/" + player.RankedMaxEnergy == rank.TextEnergyNum.text);
+
+        // the last energy spent, a start offers the energy shop, which sells more
+        player.RankedEnergy = 1;
+        main = Surrender(StartMatch(main, rank.BtnBeginMatch.gameObject));
+        rank = OpenRank(main);
+        GameSession.RunUntil("no energy", () => "0/" + player.RankedMaxEnergy == rank.TextEnergyNum.text);
+        EventSystem.Click(rank.BtnBeginMatch.gameObject);
+        RankEnergyAddPanel shop = null;
+        GameSession.RunUntil("energy shop", () => null != (shop = main.PupopPanelTrans.GetComponentInChildren<RankEnergyAddPanel>()));
+        Assert.Null(main.PupopPanelTrans.GetComponentInChildren<MatchSelectDeckPanel>());
+        EventSystem.Click(shop.BtnSure.gameObject);
+        GameSession.RunUntil("energy bought", () => "10/" + player.RankedMaxEnergy == rank.TextEnergyNum.text);
+
+        // the season's third ranked battle ends it: its reward is shown
+        main = Surrender(StartMatch(main, rank.BtnBeginMatch.gameObject));
+        GameSession.RunUntil("season reward", () =>
+        {
+            // it queues behind the main scene's sign-in and daily reward panels
+            SigninPanel signin = main.PupopPanelTrans.GetComponentInChildren<SigninPanel>();
+            if (null != signin)
+                EventSystem.Click(signin.BtnClose.gameObject);
+            DailyRewardPanel daily = main.PupopPanelTrans.GetComponentInChildren<DailyRewardPanel>();
+            if (null != daily)
+                EventSystem.Click(daily.BtnClose.gameObject);
+            return null != main.PupopPanelTrans.GetComponentInChildren<RankCompleteRewardPanel>();
+        });
+    }
+
+    static RankPanel OpenRank(MainSceneController main)
+    {
+        EventSystem.Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginRankMatch.gameObject);
+        return main.RankMatchPanelGO.GetComponent<RankPanel>();
+    }
+
+    /// <summary>Gives up the battle in scene (the one who gives up loses) and goes back to the main scene.</summary>
+    static MainSceneController Surrender(GameObject scene)
+    {
         BattleHistoryPanel history = null;
         GameSession.RunUntil("battle panels", () => null != (history = scene.GetComponentInChildren<BattleHistoryPanel>()));
         EventSystem.Click(history.BtnSurrender.gameObject);
         DialogConfirmable dialog = null;
         GameSession.RunUntil("surrender confirm", () => null != (dialog = UIManager.Instance.GlobalCanvas.Root.GetComponentInChildren<DialogConfirmable>()));
         EventSystem.Click(dialog.BtnYes.gameObject);
+        BattleGameResultPanel result = null;
         GameSession.RunUntil("result after the surrender", () => null != (result = scene.GetComponentInChildren<BattleGameResultPanel>()));
         Assert.True(result.GameResultMarkLost.activeInHierarchy, "the one who gives up loses");
-        main = Exit(result);
-        EventSystem.Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginRankMatch.gameObject);
-        rank = main.RankMatchPanelGO.GetComponent<RankPanel>();
-        GameSession.RunUntil("energy spent", () => energy - 1 + "/" + player.RankedMaxEnergy == rank.TextEnergyNum.text);
+        return Exit(result);
     }
 
     /// <summary>The result panel's exit: the battle scene goes, the main scene comes back.</summary>
@@ -79,17 +147,24 @@ public class BattleFlowTests
         return GameSession.Instance.Main();
     }
 
-    /// <summary>From a begin button through the deck choice and the confirm into the battle scene.</summary>
-    static GameObject StartMatch(MainSceneController main, GameObject begin)
+    /// <summary>From a begin button through the deck choice into the queue: the waiting panel.</summary>
+    static MatchmakingWaitingPanel Queue(MainSceneController main, GameObject begin)
     {
         EventSystem.Click(begin);
         MatchSelectItem deck = null;
         GameSession.RunUntil("deck choice", () => null != (deck = main.PupopPanelTrans.GetComponentInChildren<MatchSelectItem>()));
         EventSystem.Click(deck.BtnSlt.gameObject);
-        GlobalCanvas canvas = UIManager.Instance.GlobalCanvas;
-        GameSession.RunUntil("waiting panel", () => null != canvas.GetComponentInChildren<MatchmakingWaitingPanel>());
+        MatchmakingWaitingPanel waiting = null;
+        GameSession.RunUntil("waiting panel", () => null != (waiting = UIManager.Instance.GlobalCanvas.GetComponentInChildren<MatchmakingWaitingPanel>()));
+        return waiting;
+    }
+
+    /// <summary>From a begin button through the queue and the confirm into the battle scene.</summary>
+    static GameObject StartMatch(MainSceneController main, GameObject begin)
+    {
+        Queue(main, begin);
         MatchmakingConfirmPanel confirm = null;
-        GameSession.RunUntil("confirm panel", () => null != (confirm = canvas.GetComponentInChildren<MatchmakingConfirmPanel>()));
+        GameSession.RunUntil("confirm panel", () => null != (confirm = UIManager.Instance.GlobalCanvas.GetComponentInChildren<MatchmakingConfirmPanel>()));
         EventSystem.Click(confirm.BtnAgree.gameObject);
         GameObject scene = null;
         GameSession.RunUntil("battle scene", () => null != (scene = Engine.Find("BattleScene3D")));

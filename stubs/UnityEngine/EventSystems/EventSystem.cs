@@ -10,6 +10,7 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         private static PointerEventData _held;
+        private const float FrameTime = 1f / 30f;
 
         /// <summary>A tap: PointerDown then PointerUp over the same object. Returns the object whose click handler ran.</summary>
         public static GameObject Click(GameObject go)
@@ -26,6 +27,7 @@ namespace UnityEngine.EventSystems
                 return null;
             PointerEventData data = new PointerEventData(null);
             data.position = ScreenPosition(go);
+            Input.mousePosition = data.position;
             data.pressPosition = data.position;
             data.delta = Vector2.zero;
             data.eligibleForClick = true;
@@ -54,6 +56,7 @@ namespace UnityEngine.EventSystems
                 go = data.rawPointerPress;
             if (go != null && go.activeInHierarchy)
                 data.position = ScreenPosition(go);
+            Input.mousePosition = data.position;
             data.delta = Vector2.zero;
             Execute<IPointerUpHandler>(data.pointerPress, data, (h, d) => h.OnPointerUp(d));
             GameObject clickHandler = GetEventHandler<IPointerClickHandler>(go);
@@ -78,7 +81,8 @@ namespace UnityEngine.EventSystems
             return clicked;
         }
 
-        /// <summary>Press on from, move in steps onto to, release there. Returns the object that handled the drag, or null.</summary>
+        /// <summary>Press on from, move in steps onto to, one frame a step (the pointer leaves from at the first), hold
+        /// there a few frames and release. Returns the object that handled the drag, or null.</summary>
         public static GameObject Drag(GameObject from, GameObject to)
         {
             if (to == null || !to.activeInHierarchy)
@@ -93,11 +97,12 @@ namespace UnityEngine.EventSystems
             const int steps = 10;
             for (int i = 1; i <= steps; i++)
             {
+                Engine.Frame(FrameTime);
                 Vector2 next = start + (end - start) * ((float)i / steps);
                 data.delta = next - data.position;
                 data.position = next;
-                if (i == steps)
-                    MoveOver(data, to);
+                Input.mousePosition = next;
+                MoveOver(data, i == steps ? to : null);
                 if (data.pointerDrag == null)
                     continue;
                 if (!data.dragging)
@@ -114,6 +119,8 @@ namespace UnityEngine.EventSystems
                 }
                 Execute<IDragHandler>(data.pointerDrag, data, (h, d) => h.OnDrag(d));
             }
+            for (int i = 0; i < steps; i++)
+                Engine.Frame(FrameTime);
             PointerUp(to);
             return dragged;
         }
