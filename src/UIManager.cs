@@ -118,6 +118,11 @@ public class UIManager : MonoBehaviour
         {
             DYLogger.LogError("cannot find component " + typeof(T).Name + " on " + go.name);
         }
+        else if (component is BaseUI)
+        {
+            // Under a hidden parent Awake waits; the UI is initialised now all the same.
+            (component as BaseUI).Init();
+        }
         return component;
     }
 
