@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>
 /// J18-J20 on the session's start, through the panels as a player clicks them: a casual match from
 /// the hub's button (deck, waiting, confirm) into the battle scene, the mulligan, the leader pick,
-/// a hand card dragged onto its row, then a pass each round until the result panel, then back to
+/// a hand card dragged onto its row and a pass each turn until the result panel, then back to
 /// the main scene; the rank panel's energy and top 10, a queue left, ranked matches that spend
 /// energy and end by surrender, the energy shop offered without energy, and the season's reward.
 /// </summary>
@@ -23,7 +23,7 @@ public class BattleFlowTests
         // J18: begin -> deck -> waiting -> the confirm after the stand-in's wait -> agree -> battle
         GameObject scene = StartMatch(main, main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginMatch.gameObject);
 
-        // J20: keep the hand, pick the first leader, play a card, then pass on each of our rounds
+        // J20: keep the hand, pick the first leader, play a card a turn, then pass
         BattleConfirmHandCardPanel hand = null;
         GameSession.RunUntil("mulligan", () => null != (hand = scene.GetComponentInChildren<BattleConfirmHandCardPanel>()));
         EventSystem.Click(hand.BtnConfirm.gameObject);
@@ -48,7 +48,7 @@ public class BattleFlowTests
             }
             if (info.BtnQuitRound.activeInHierarchy && battle.IsCanContinue && "0" == info.TextGamePowerSelf.text && null != row)
             {
-                // the first move: a hand card dragged onto one of our rows that it may take
+                // a turn's first move: a hand card dragged onto one of our rows that it may take
                 EventSystem.Drag(card.gameObject, row.gameObject);
                 GameSession.RunUntil("card on its row", () => card.CardInfo.CardPower + "" == info.TextGamePowerSelf.text && card.transform.IsChildOf(row.transform));
             }
@@ -61,7 +61,7 @@ public class BattleFlowTests
             return null != (result = scene.GetComponentInChildren<BattleGameResultPanel>());
         }, 90);
         Assert.True(2 == passes, "one pass a turn: two turns lost");
-        Assert.True(result.GameResultMarkLost.activeInHierarchy, "passing every round loses");
+        Assert.True(result.GameResultMarkLost.activeInHierarchy, "one card a turn loses to the stand-in's stronger ones");
         EventSystem.Click(result.BtnCloseGameResultMark.gameObject);
         Exit(result);
     }
