@@ -1,4 +1,4 @@
-// The host's commands: dump, click, press, drag, type, wait, quit (see Program.cs).
+// The host's commands: dump, click, press, down, up, drag, type, wait, quit (see Program.cs).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -14,6 +14,7 @@ internal static class Commands
     private const double FrameSeconds = 1.0 / 60.0;
     private static readonly Stopwatch Clock = Stopwatch.StartNew();
     private static double _nextFrame;
+    private static GameObject _held;
 
     /// <summary>Runs one frame, then sleeps until the next 1/60 s tick.</summary>
     public static void RunFrame()
@@ -65,6 +66,12 @@ internal static class Commands
                 case "press":
                     Press(Target(args, 1), Seconds(args, 2));
                     break;
+                case "down":
+                    Down(Target(args, 1));
+                    break;
+                case "up":
+                    Up();
+                    break;
                 case "drag":
                     Drag(Target(args, 1), Target(args, 2));
                     break;
@@ -72,7 +79,7 @@ internal static class Commands
                     Type(Target(args, 1), args.Count > 2 ? string.Join(" ", args.GetRange(2, args.Count - 2)) : string.Empty);
                     break;
                 default:
-                    Console.WriteLine("error: unknown command " + args[0] + " (dump, click, press, drag, type, wait, quit)");
+                    Console.WriteLine("error: unknown command " + args[0] + " (dump, click, press, down, up, drag, type, wait, quit)");
                     break;
             }
         }
@@ -100,6 +107,21 @@ internal static class Commands
         RunFor(seconds);
         GameObject clicked = EventSystem.PointerUp(go);
         Console.WriteLine("up after " + seconds.ToString(CultureInfo.InvariantCulture) + " s" + (clicked != null ? ", clicked " + PathOf(clicked) : ""));
+    }
+
+    private static void Down(GameObject go)
+    {
+        GameObject pressed = EventSystem.PointerDown(_held = go);
+        Console.WriteLine(pressed != null ? "down on " + PathOf(pressed) + ", held" : "no down handler on " + PathOf(go));
+    }
+
+    private static void Up()
+    {
+        if (_held == null)
+            throw new ArgumentException("nothing is held");
+        GameObject clicked = EventSystem.PointerUp(_held);
+        Console.WriteLine("up on " + PathOf(_held) + (clicked != null ? ", clicked " + PathOf(clicked) : ""));
+        _held = null;
     }
 
     private static void Drag(GameObject from, GameObject to)
@@ -139,7 +161,7 @@ internal static class Commands
 
     private static void Dump(Transform t, int depth)
     {
-        StringBuilder line = new StringBuilder(new string(' ', depth * 2)).Append(t.gameObject.name);
+        StringBuilder line = new StringBuilder(new string(' ', depth * 2)).Append(NameOf(t));
         List<string> tags = new List<string>();
         foreach (Component c in t.gameObject.GetComponents<Component>())
         {
@@ -198,10 +220,20 @@ internal static class Commands
 
     private static string PathOf(GameObject go)
     {
-        string path = go.name;
+        string path = NameOf(go.transform);
         for (Transform t = go.transform.parent; t != null; t = t.parent)
-            path = t.gameObject.name + "/" + path;
+            path = NameOf(t) + "/" + path;
         return path;
+    }
+
+    /// <summary>The name, with "[n]" for the n-th of same-named siblings after the first, as a PATH takes it.</summary>
+    private static string NameOf(Transform t)
+    {
+        int n = 1;
+        for (int i = 0; t.parent != null && t.parent.GetChild(i) != t; i++)
+            if (t.parent.GetChild(i).gameObject.name == t.gameObject.name)
+                n++;
+        return n > 1 ? t.gameObject.name + "[" + n + "]" : t.gameObject.name;
     }
 
     private static string Quote(string text)

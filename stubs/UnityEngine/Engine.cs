@@ -141,7 +141,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>"Root/Child/Grandchild": the first segment is a root's name, then child names; the first path that matches.</summary>
+        /// <summary>"Root/Child/Grandchild": the first segment is a root's name, then child names ("Child[2]": the second so named); the first path that matches.</summary>
         public static GameObject Find(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
@@ -154,15 +154,20 @@ namespace UnityEngine
             return null;
         }
 
-        // Tries every child of a repeated name, so a path reaches past the first of same-named siblings.
+        // Tries every child of a repeated name, so a path reaches past the first of same-named siblings;
+        // "Name[n]" names the n-th of them (from 1).
         private static Transform Find(Transform t, string[] names, int i)
         {
             if (i == names.Length) return t;
-            for (int c = 0; c < t.childCount; c++)
+            string name = names[i];
+            int nth = 0, open = name.LastIndexOf('[');
+            if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out nth)) name = name.Substring(0, open);
+            for (int c = 0, n = 0; c < t.childCount; c++)
             {
                 Transform child = t.GetChild(c);
-                Transform found = child.name == names[i] ? Find(child, names, i + 1) : null;
-                if (found != null) return found;
+                if (child.name != name || (nth > 0 && ++n != nth)) continue;
+                Transform found = Find(child, names, i + 1);
+                if (found != null || nth > 0) return found;
             }
             return null;
         }
