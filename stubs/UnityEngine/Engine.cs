@@ -783,7 +783,7 @@ namespace UnityEngine
             }
         }
 
-        private static object Blank(Type ft, string name, GameObject owner, int depth)
+        private static object Blank(Type ft, string name, GameObject owner, int depth, bool active = true)
         {
             if (ft.IsArray) return Array.CreateInstance(ft.GetElementType(), 0);
             if (IsList(ft)) return Activator.CreateInstance(ft);
@@ -791,13 +791,14 @@ namespace UnityEngine
             {
                 GameObject g = NewPlaceholderChild(owner, name);
                 string lower = name.ToLowerInvariant();
-                if (lower.Contains("prefab") || lower.Contains("template") || lower.Contains("item")) g._activeSelf = false;
+                if (!active || lower.Contains("prefab") || lower.Contains("template") || lower.Contains("item")) g._activeSelf = false;
                 return g;
             }
             if (typeof(Component).IsAssignableFrom(ft))
             {
                 if (ft.IsAbstract || _fillStack.Contains(ft)) return null;
                 GameObject g = NewPlaceholderChild(owner, name);
+                g._activeSelf = active;
                 if (typeof(Transform).IsAssignableFrom(ft)) return g._transform;
                 return AddComponent(g, ft, true);
             }

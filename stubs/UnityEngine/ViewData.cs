@@ -7,7 +7,11 @@
 //   "SomeVector": [0.5, 1]        -> a Vector2/Vector3 takes the values
 //   "SomePrefab": "SomeComponent" -> a GameObject field gets its blank placeholder carrying that component
 //   "SomePart": {"position": [0, 1, 0], "size": [10, 1]} -> a GameObject or component field gets its blank
-//                                 placeholder at that local position (and a RectTransform that size)
+//                                 placeholder at that local position (and a RectTransform that size); further keys:
+//                                 "active": false (starts hidden), "parent": "OtherField" (under that field's
+//                                 placeholder), "canvas": true (carries a Canvas), "group": "Name" (a Toggle in the
+//                                 ToggleGroup on the owner's child Name), "isOn": true (a Toggle starts on)
+//   "SomeParts": [{...}, {...}]    -> an array/list of such placeholders
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -48,14 +52,15 @@ namespace UnityEngine
                 {
                     FieldInfo f = SerializedFields(type).Find(x => x.Name == p.Name);
                     if (f == null) continue;
-                    try { f.SetValue(c, ViewValue(f.FieldType, p.Value, p.Name, c._gameObject)); }
+                    try { f.SetValue(c, ViewValue(f.FieldType, p.Value, p.Name, c)); }
                     catch (Exception e) { Debug.LogError("view data " + t.Name + "." + p.Name + ": " + e.Message); }
                 }
             }
         }
 
-        private static object ViewValue(Type ft, JsonElement v, string name, GameObject owner)
+        private static object ViewValue(Type ft, JsonElement v, string name, Component c)
         {
+            GameObject owner = c._gameObject;
             Type et = ft.IsArray ? ft.GetElementType() : IsList(ft) ? ft.GetGenericArguments()[0] : null;
             if (et != null)
             {
@@ -66,7 +71,7 @@ namespace UnityEngine
                 }
                 else
                 {
-                    foreach (JsonElement e in v.EnumerateArray()) items.Add(ViewValue(et, e, name, owner));
+                    foreach (JsonElement e in v.EnumerateArray()) items.Add(ViewValue(et, e, name + items.Count, c));
                 }
                 if (ft.IsArray)
                 {
@@ -98,11 +103,25 @@ namespace UnityEngine
             }
             if (v.ValueKind == JsonValueKind.Object && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)))
             {
-                object o = Blank(ft, name, owner, 0);
-                Transform t = o is GameObject ? ((GameObject)o)._transform : ((Component)o).transform;
                 JsonElement e;
-                if (v.TryGetProperty("position", out e)) t.localPosition = (Vector3)ViewValue(typeof(Vector3), e, name, owner);
-                if (v.TryGetProperty("size", out e) && t is RectTransform) ((RectTransform)t).sizeDelta = (Vector2)ViewValue(typeof(Vector2), e, name, owner);
+                if (v.TryGetProperty("parent", out e))
+                {
+                    FieldInfo pf = SerializedFields(c.GetType()).Find(x => x.Name == e.GetString());
+                    if (pf.GetValue(c) == null) pf.SetValue(c, Blank(pf.FieldType, pf.Name, owner, 0));
+                    object po = pf.GetValue(c);
+                    owner = po is GameObject ? (GameObject)po : ((Component)po)._gameObject;
+                }
+                object o = Blank(ft, name, owner, 0, !v.TryGetProperty("active", out e) || e.GetBoolean());
+                Transform t = o is GameObject ? ((GameObject)o)._transform : ((Component)o).transform;
+                if (v.TryGetProperty("position", out e)) t.localPosition = (Vector3)ViewValue(typeof(Vector3), e, name, c);
+                if (v.TryGetProperty("size", out e) && t is RectTransform) ((RectTransform)t).sizeDelta = (Vector2)ViewValue(typeof(Vector2), e, name, c);
+                if (v.TryGetProperty("canvas", out e) && e.GetBoolean()) t._gameObject.AddComponent<Canvas>();
+                if (v.TryGetProperty("group", out e))
+                {
+                    Transform g = c.transform.Find(e.GetString()) ?? NewPlaceholderChild(c._gameObject, e.GetString())._transform;
+                    ((UI.Toggle)o).group = g._gameObject.GetComponent<UI.ToggleGroup>() ?? g._gameObject.AddComponent<UI.ToggleGroup>();
+                }
+                if (v.TryGetProperty("isOn", out e)) ((UI.Toggle)o).isOn = e.GetBoolean();
                 return o;
             }
             if (ft.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(ft, v.GetString()) : Enum.ToObject(ft, v.GetInt64());
