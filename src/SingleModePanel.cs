@@ -50,6 +50,21 @@ public class SingleModePanel : BaseUI
     public void Init(MainSceneController controller)
     {
         _mainSceneController = controller;
+        // Each chapter item sat in the prefab as the parent of its toggle under ToggleItemParent;
+        // without them, one is made around each toggle here, chapters in toggle order, before the
+        // hidden panel first shows.
+        if (ToggleItemParent.GetComponentsInChildren<SingleModeTogItem>(true).Length == 0)
+        {
+            Toggle[] toggles = { TogNewBie, TogWei, TogShu, TogWu };
+            SingleModeChapter[] chapters = { SingleModeChapter.kNewBie, SingleModeChapter.kWei, SingleModeChapter.kShu, SingleModeChapter.kWu };
+            for (int i = 0; i < toggles.Length; i++)
+            {
+                SingleModeTogItem item = new GameObject(toggles[i].name + "Item").AddComponent<SingleModeTogItem>();
+                item.transform.SetParent(ToggleItemParent, false);
+                item.CurKChapter = chapters[i];
+                toggles[i].transform.SetParent(item.transform, false);
+            }
+        }
     }
 
     protected override void InitUI()
@@ -61,20 +76,6 @@ public class SingleModePanel : BaseUI
             this.TogShu,
             this.TogWu
         };
-
-        // Each chapter item sat in the prefab as the parent of its toggle under ToggleItemParent;
-        // without them, one is made around each toggle here, chapters in toggle order.
-        if (ToggleItemParent.GetComponentsInChildren<SingleModeTogItem>(true).Length == 0)
-        {
-            SingleModeChapter[] chapters = { SingleModeChapter.kNewBie, SingleModeChapter.kWei, SingleModeChapter.kShu, SingleModeChapter.kWu };
-            for (int i = 0; i < _cacheToggleList.Count; i++)
-            {
-                SingleModeTogItem item = new GameObject(_cacheToggleList[i].name + "Item").AddComponent<SingleModeTogItem>();
-                item.transform.SetParent(ToggleItemParent, false);
-                item.CurKChapter = chapters[i];
-                _cacheToggleList[i].transform.SetParent(item.transform, false);
-            }
-        }
 
         _deckScanPanel = DeckScanPanelGO.GetComponent<SingleDeckScanPanel>();
 
@@ -160,7 +161,7 @@ public class SingleModePanel : BaseUI
         // showing, so a player-info refresh keeps the player's current expansion.
         if(!IsShowing)
         {
-            SingleModeTogItem[] logItems = ToggleItemParent.GetComponentsInChildren<SingleModeTogItem>();
+            SingleModeTogItem[] logItems = ToggleItemParent.GetComponentsInChildren<SingleModeTogItem>(true);
 
             for(int i = 0; i < logItems.Length; i++)
             {
@@ -178,7 +179,7 @@ public class SingleModePanel : BaseUI
 
     private void UpdateCacheModeTogItem(bool isInNew)
     {
-        _cachedSingleModeTogItems = ToggleItemParent.GetComponentsInChildren<SingleModeTogItem>();
+        _cachedSingleModeTogItems = ToggleItemParent.GetComponentsInChildren<SingleModeTogItem>(true);
         SingleModeTogItem item = null;
         
         // This path touches only the first item and does not call UpdateFactionEXPStuff.

@@ -11,7 +11,8 @@
 //                                 "active": false (starts hidden), "parent": "OtherField" (under that field's
 //                                 placeholder), "canvas": true (carries a Canvas), "group": "Name" (a Toggle in the
 //                                 ToggleGroup on the owner's child Name), "isOn": true (a Toggle starts on)
-//   "SomeParts": [{...}, {...}]    -> an array/list of such placeholders
+//   "SomeParts": [{...}, {...}]    -> an array/list of such placeholders, or of [Serializable] class objects whose
+//                                 fields take these forms (the rest get blank placeholders)
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -122,6 +123,17 @@ namespace UnityEngine
                     ((UI.Toggle)o).group = g._gameObject.GetComponent<UI.ToggleGroup>() ?? g._gameObject.AddComponent<UI.ToggleGroup>();
                 }
                 if (v.TryGetProperty("isOn", out e)) ((UI.Toggle)o).isOn = e.GetBoolean();
+                return o;
+            }
+            if (v.ValueKind == JsonValueKind.Object && IsSerializableClass(ft))
+            {
+                object o = CreateInstance(ft);
+                foreach (JsonProperty p in v.EnumerateObject())
+                {
+                    FieldInfo f = SerializedFields(ft).Find(x => x.Name == p.Name);
+                    if (f != null) f.SetValue(o, ViewValue(f.FieldType, p.Value, name + p.Name, c));
+                }
+                FillFields(o, ft, owner, 1);
                 return o;
             }
             if (ft.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(ft, v.GetString()) : Enum.ToObject(ft, v.GetInt64());

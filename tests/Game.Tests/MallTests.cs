@@ -83,10 +83,7 @@ public class MallTests
         Assert.Equal(gold, Me().Gold);
 
         // J13: draw 10 shows the drawn card and fragments go down
-        // (the scene's ToggleGroup is not in the view data: Home, still on, may need a second click)
         Click(main.TglHome);
-        if (!main.TglHome.isOn)
-            Click(main.TglHome);
         int fragments = Me().CardFragment;
         Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnDrawOrangePanel);
         DrawOrangeCardPanel draw = null;

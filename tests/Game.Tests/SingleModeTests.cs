@@ -25,9 +25,8 @@ public class SingleModeTests
         player.GameExp = Math.Max(player.GameExp, BaseDataConfig.Ins.PlayerInfoConfigData.GetPlayerExp(5));
         long shuExp = player.FactionExp[(int)GameConst.CardFaction.kShu - 1];
 
-        // The home tab (the toggles have no group in the view data: a second click may be needed)
-        for (int i = 0; i < 2 && !main.MainScenePanelGO.activeInHierarchy; i++)
-            EventSystem.Click(main.TglHome.gameObject);
+        // The home tab
+        EventSystem.Click(main.TglHome.gameObject);
         GameSession.RunUntil("home tab", () => main.MainScenePanelGO.activeInHierarchy);
 
         // J21: single mode -> the Shu chapter's levels -> deck preview -> battle
