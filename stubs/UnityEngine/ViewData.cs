@@ -8,9 +8,11 @@
 //   "SomePrefab": "SomeComponent" -> a GameObject field gets its blank placeholder carrying that component
 //   "SomePart": {"position": [0, 1, 0], "size": [10, 1]} -> a GameObject or component field gets its blank
 //                                 placeholder at that local position (and a RectTransform that size); further keys:
-//                                 "active": false (starts hidden), "parent": "OtherField" (under that field's
-//                                 placeholder), "canvas": true (carries a Canvas), "group": "Name" (a Toggle in the
-//                                 ToggleGroup on the owner's child Name), "isOn": true (a Toggle starts on)
+//                                 "active": false (starts hidden), "parent": "Other" (under the placeholder of
+//                                 that field, or else the owner's child so named), "canvas": true (carries a
+//                                 Canvas), "group": "Name" (a Toggle in the ToggleGroup on the owner's child
+//                                 Name; "allowSwitchOff": true lets it have none on), "isOn": true (a Toggle
+//                                 starts on)
 //   "SomeParts": [{...}, {...}]    -> an array/list of such placeholders, or of [Serializable] class objects whose
 //                                 fields take these forms (the rest get blank placeholders)
 using System;
@@ -108,8 +110,8 @@ namespace UnityEngine
                 if (v.TryGetProperty("parent", out e))
                 {
                     FieldInfo pf = SerializedFields(c.GetType()).Find(x => x.Name == e.GetString());
-                    if (pf.GetValue(c) == null) pf.SetValue(c, Blank(pf.FieldType, pf.Name, owner, 0));
-                    object po = pf.GetValue(c);
+                    if (pf != null && pf.GetValue(c) == null) pf.SetValue(c, Blank(pf.FieldType, pf.Name, owner, 0));
+                    object po = pf != null ? pf.GetValue(c) : ChildOf(c, e.GetString());
                     owner = po is GameObject ? (GameObject)po : ((Component)po)._gameObject;
                 }
                 object o = Blank(ft, name, owner, 0, !v.TryGetProperty("active", out e) || e.GetBoolean());
@@ -119,8 +121,9 @@ namespace UnityEngine
                 if (v.TryGetProperty("canvas", out e) && e.GetBoolean()) t._gameObject.AddComponent<Canvas>();
                 if (v.TryGetProperty("group", out e))
                 {
-                    Transform g = c.transform.Find(e.GetString()) ?? NewPlaceholderChild(c._gameObject, e.GetString())._transform;
-                    ((UI.Toggle)o).group = g._gameObject.GetComponent<UI.ToggleGroup>() ?? g._gameObject.AddComponent<UI.ToggleGroup>();
+                    GameObject g = ChildOf(c, e.GetString());
+                    ((UI.Toggle)o).group = g.GetComponent<UI.ToggleGroup>() ?? g.AddComponent<UI.ToggleGroup>();
+                    if (v.TryGetProperty("allowSwitchOff", out e)) ((UI.Toggle)o).group.allowSwitchOff = e.GetBoolean();
                 }
                 if (v.TryGetProperty("isOn", out e)) ((UI.Toggle)o).isOn = e.GetBoolean();
                 return o;
@@ -140,6 +143,13 @@ namespace UnityEngine
             if (ft == typeof(string)) return v.GetString();
             if (ft == typeof(bool)) return v.GetBoolean();
             return Convert.ChangeType(v.GetDouble(), ft);
+        }
+
+        // The owner's child of that name: a holder the scene had that is no field (made on first use).
+        private static GameObject ChildOf(Component c, string name)
+        {
+            Transform t = c.transform.Find(name);
+            return t != null ? t._gameObject : NewPlaceholderChild(c._gameObject, name);
         }
     }
 }
