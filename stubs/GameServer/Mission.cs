@@ -5,9 +5,10 @@
 // answers true for an unlocked level and then starts a solo battle against the stand-in opponent
 // (game mode 5) playing the level's AI deck (kLeaderCardTag, kOtherCardTag). When it ends (Battle.cs calls SoloGameOver) the server pushes
 // mission_notify_earn_exp_and_reward before the base info: a win gives the level's faction its exp,
-// unlocks the next level, makes the level's reward claimable and brings 20 dust (reward, no cards);
-// a loss earns 0 and no reward. mission_earn_mission_reward {level} pays a claimable level's
-// CurChapterReward items (1 copper, 2 gold, 3 dust, 4 stone) once. A new account gets a starter deck.
+// unlocks the next level, makes the level's reward claimable until it is claimed and brings 20 dust
+// (reward, no cards); a loss earns 0 and no reward. mission_earn_mission_reward {level} pays a
+// claimable level's CurChapterReward items (1 copper, 2 gold, 3 dust, 4 stone) once; any other claim
+// answers false. A new account gets a starter deck.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -85,6 +86,7 @@ namespace GameServer
             Level level;
             if (!Levels.TryGetValue(req.level, out level) || !player.RewardableLevels.Remove(req.level))
                 return rsp;
+            player.RewardedLevels.Add(req.level);
             C2S.mission_earn_mission_reward.response.mission_level_info info = new C2S.mission_earn_mission_reward.response.mission_level_info
             {
                 card_package = new List<C2S.card_package_num_info>(),
@@ -137,7 +139,7 @@ namespace GameServer
                 push.earn_exp = player.FactionExp[faction - 1] - before;
                 if (Levels.ContainsKey(level.Id + 1) && !player.UnlockedLevels.Contains(level.Id + 1))
                     player.UnlockedLevels.Add(level.Id + 1);
-                if (!player.RewardableLevels.Contains(level.Id))
+                if (!player.RewardableLevels.Contains(level.Id) && !player.RewardedLevels.Contains(level.Id))
                     player.RewardableLevels.Add(level.Id);
                 player.Dust += WinDust;
                 push.reward = new S2C.mission_notify_earn_exp_and_reward.request.faction_exp_reward_item

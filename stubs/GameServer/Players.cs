@@ -39,9 +39,10 @@ namespace GameServer
         public SortedDictionary<long, long> Cards = new SortedDictionary<long, long>();
         public List<S2C.system_card_set> Decks = new List<S2C.system_card_set>();
         public List<S2C.system_notify_player_mail_box.request.mail_item> Mails = new List<S2C.system_notify_player_mail_box.request.mail_item>();
-        /// <summary>Single mode (Mission.cs): unlocked and claimable levels, exp of factions 1-3.</summary>
+        /// <summary>Single mode (Mission.cs): unlocked, claimable and claimed levels, exp of factions 1-3.</summary>
         public List<long> UnlockedLevels = Mission.StartLevels();
         public List<long> RewardableLevels = new List<long>();
+        public List<long> RewardedLevels = new List<long>();
         public long[] FactionExp = new long[3];
         /// <summary>Guide (Guide.cs) and faction war loyal points (FactionWar.cs).</summary>
         public bool GuideEnable = true;

@@ -70,7 +70,7 @@ public sealed class GameSession
         RunUntil("login screen", () =>
         {
             if (null == unpacked && null != Engine.Find("Kernel"))
-                unpacked = File.Exists(Path.Combine(download, "update_note.txt"));
+                unpacked = File.Exists(Path.Combine(download, "common", "language_chs.json"));
             return null != LoginAnnounce();
         });
         UnpackedBeforeKernel = true == unpacked;
