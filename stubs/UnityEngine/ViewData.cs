@@ -10,9 +10,9 @@
 //                                 placeholder at that local position (and a RectTransform that size); further keys:
 //                                 "active": false (starts hidden), "parent": "Other" (under the placeholder of
 //                                 that field, or else the owner's child so named), "canvas": true (carries a
-//                                 Canvas), "group": "Name" (a Toggle in the ToggleGroup on the owner's child
-//                                 Name; "allowSwitchOff": true lets it have none on), "isOn": true (a Toggle
-//                                 starts on)
+//                                 Canvas), "component": "SomeComponent" (carries it), "group": "Name" (a Toggle
+//                                 in the ToggleGroup on the owner's child Name; "allowSwitchOff": true lets it
+//                                 have none on), "isOn": true (a Toggle starts on)
 //   "SomeParts": [{...}, {...}]    -> an array/list of such placeholders, or of [Serializable] class objects whose
 //                                 fields take these forms (the rest get blank placeholders)
 using System;
@@ -96,12 +96,7 @@ namespace UnityEngine
             if (ft == typeof(GameObject) && v.ValueKind == JsonValueKind.String)
             {
                 GameObject g = (GameObject)Blank(ft, name, owner, 0);
-                Type ct = null;
-                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
-                {
-                    if ((ct = asm.GetType(v.GetString())) != null) break;
-                }
-                if (ct != null) g.AddComponent(ct);
+                AddNamedComponent(g, v.GetString());
                 return g;
             }
             if (v.ValueKind == JsonValueKind.Object && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)))
@@ -119,6 +114,7 @@ namespace UnityEngine
                 if (v.TryGetProperty("position", out e)) t.localPosition = (Vector3)ViewValue(typeof(Vector3), e, name, c);
                 if (v.TryGetProperty("size", out e) && t is RectTransform) ((RectTransform)t).sizeDelta = (Vector2)ViewValue(typeof(Vector2), e, name, c);
                 if (v.TryGetProperty("canvas", out e) && e.GetBoolean()) t._gameObject.AddComponent<Canvas>();
+                if (v.TryGetProperty("component", out e)) AddNamedComponent(t._gameObject, e.GetString());
                 if (v.TryGetProperty("group", out e))
                 {
                     GameObject g = ChildOf(c, e.GetString());
@@ -134,7 +130,7 @@ namespace UnityEngine
                 foreach (JsonProperty p in v.EnumerateObject())
                 {
                     FieldInfo f = SerializedFields(ft).Find(x => x.Name == p.Name);
-                    if (f != null) f.SetValue(o, ViewValue(f.FieldType, p.Value, name + p.Name, c));
+                    if (f != null) f.SetValue(o, ViewValue(f.FieldType, p.Value, p.Name, c));
                 }
                 FillFields(o, ft, owner, 1);
                 return o;
@@ -143,6 +139,16 @@ namespace UnityEngine
             if (ft == typeof(string)) return v.GetString();
             if (ft == typeof(bool)) return v.GetBoolean();
             return Convert.ChangeType(v.GetDouble(), ft);
+        }
+
+        private static void AddNamedComponent(GameObject g, string typeName)
+        {
+            Type ct = null;
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if ((ct = asm.GetType(typeName)) != null) break;
+            }
+            if (ct != null) g.AddComponent(ct);
         }
 
         // The owner's child of that name: a holder the scene had that is no field (made on first use).
