@@ -14,7 +14,7 @@
 // It pushes gameplay_startup to the players at once (flushed). In a solo battle the stand-in plays
 // the level's deck (Mission.LevelDeck); the end of a ranked / solo battle goes to
 // MatchQueue.RankedGameOver / Mission.SoloGameOver. Then, answering the client:
-//   standby -> standby_complete {both ids}, require_confirm_init_card
+//   standby -> standby_complete {both ids}, update_profile, require_confirm_init_card
 //   change_init_card -> update_profile, require_confirm_init_card (select_count left)
 //   confirm_init_card -> finish_operation; all done: require_select_leader
 //   select_leader -> finish_operation; all done: update_profile, log_gamestart, then the turn:
@@ -239,6 +239,7 @@ namespace GameServer
                 return true;
             PushAll<Protocol.s2c.gameplay_standby_complete>(new S2C.gameplay_standby_complete.request { player_list = _sides.Select(x => x.Id).ToList() });
             _phase = Phase.Mulligan;
+            PushProfiles();
             foreach (Side h in Humans())
                 h.Conn.Push<Protocol.s2c.gameplay_require_confirm_init_card>(RequireConfirm(h));
             Schedule(PrepareSeconds + 5, () => Humans().ToList().ForEach(h => Confirm(h)));
