@@ -471,8 +471,7 @@ public class BattleEffectController : ImplMonoBehaviour
         // Assumes every appear prefab carries BattleCardAppearEffect. Otherwise appearEffect is
         // null and SetupEffect throws.
         BattleCardAppearEffect appearEffect = appearEffectElem as BattleCardAppearEffect;
-        if (null != appearEffect)
-            appearEffect.SetupEffect(card);
+        appearEffect.SetupEffect(card);
 
         return appearEffectElem;
     }

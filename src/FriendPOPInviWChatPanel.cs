@@ -40,8 +40,8 @@ public class FriendPOPInviWChatPanel : BasePopupPanel {
     #region private event handlers
 
     /// <summary>
-    /// Only checks the length, at most 30 characters, and does not close the popup or send
-    /// anything.
+    /// Checks the length, at most 30 characters, then sends the typed text as a WeChat invite and
+    /// closes the popup.
     /// </summary>
     void OnBtnSure()
     {
@@ -54,6 +54,8 @@ public class FriendPOPInviWChatPanel : BasePopupPanel {
             UIManager.Instance.ShowDialogTips("输入字数不能超过30字!");
             return;
         }
+        WXShareHelper.Instance.InviteWXFriendFromSession(null, InputField.text, null);
+        Show(false);
     }
 
     void OnBtnCancel()

@@ -277,6 +277,8 @@ public class Kernel : MonoBehaviour
         {
             _loginToken = _userInfo.Token;
         }
+        // Requests the lost link left unanswered go out again on this one
+        NetSender.ResendPending();
         EventDispatcher.Instance.DispatchEvent("event_loginSys");
 
         // A reconnect stays in the current scene; in a battle the server re-sends gameplay_startup,
@@ -345,12 +347,15 @@ public class Kernel : MonoBehaviour
     }
 
     /// <summary>
-    /// 重启客户端 (log out): drops the connection and every manager's state, then goes back to the
-    /// login scene.
+    /// 重启客户端 (log out): drops the connection, its unanswered requests and every manager's state,
+    /// then goes back to the login scene. "event_restartClient" is raised first, while the player
+    /// still counts as logged in.
     /// </summary>
     public void RestartClient()
     {
+        EventDispatcher.Instance.DispatchEvent("event_restartClient");
         NetworkManager.Instance.Disconnect();
+        NetSender.ClearPending();
         if (null != _managers)
         {
             for (int i = 0; i < _managers.Length; i++)
@@ -367,7 +372,6 @@ public class Kernel : MonoBehaviour
         _loginToken = null;
         _userInfo = null;
 
-        EventDispatcher.Instance.DispatchEvent("event_restartClient");
         SceneManager.Instance.LoadSceneAsync(Scene.LoginScene);
     }
     #endregion

@@ -39,6 +39,8 @@ using UnityEngine;
 
         public static void NotificationMessage(int id, string title, string message, DateTime newDate, bool isRepeatDay)
         {
+            // No device notification service here: the notification is logged.
+            DYLogger.LogFormat("[LocalNotifycation] {0} at {1}: {2} {3}", id, newDate, title, message);
         }
 
         public static void CleanNotification()

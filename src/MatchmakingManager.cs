@@ -123,6 +123,9 @@ public class MatchmakingManager : Manager
 
         NetworkManager.Instance.AddRpcHandler<matchmaking_ranked_leave_match_queue>(
             OnMatchRankLeaveMatchQueue);
+
+        // No handler of its own: the push is only raised as its event (RankPanel).
+        NetworkManager.Instance.AddRpcHandler<matchmaking_notify_ranked_game_reset_energy>(null);
     }
 
     /// <summary>

@@ -74,7 +74,6 @@ public static class NetCore
             _recvPackets.Clear();
         }
         _recvStream.SetLength(0);
-        NetSender.ClearPending();
         if (socket != null)
         {
             socket.Disconnect();

@@ -7,6 +7,8 @@ using Sproto;
 /// Each request with a callback gets a session; the reply carrying that session is decoded with
 /// the response type registered for the request's tag (null when it has none) and given to the
 /// callback on the dispatch thread. A request without callback goes out without session.
+/// A request the link lost (closed, or not up when it was sent) stays pending under its session
+/// and is sent again once the player has logged in again; a log out drops it.
 /// </summary>
 public static class NetSender
 {
@@ -14,10 +16,12 @@ public static class NetSender
     {
         public int Tag;
         public RpcRspHandler Handler;
+        public SprotoType.c2s.package Header;
+        public SprotoTypeBase Request;
     }
 
     private static readonly object _lock = new object();
-    private static Dictionary<long, PendingRequest> _pending = new Dictionary<long, PendingRequest>();
+    private static SortedDictionary<long, PendingRequest> _pending = new SortedDictionary<long, PendingRequest>();
     private static long _lastSession;
 
     public static void Init()
@@ -38,16 +42,10 @@ public static class NetSender
             header.session = session;
             lock (_lock)
             {
-                _pending[session] = new PendingRequest { Tag = tag, Handler = rpcRspHandler };
+                _pending[session] = new PendingRequest { Tag = tag, Handler = rpcRspHandler, Header = header, Request = req };
             }
         }
-        if (!NetCore.Send(header, req) && header.HasSession)
-        {
-            lock (_lock)
-            {
-                _pending.Remove(header.session);
-            }
-        }
+        NetCore.Send(header, req);
     }
 
     internal static void OnResponse(long session, byte[] data, int offset)
@@ -66,8 +64,21 @@ public static class NetSender
     }
 
     /// <summary>
-    /// Requests of a closed link are never answered.
+    /// Sends the pending requests again, in the order they were first sent (after a login).
     /// </summary>
+    internal static void ResendPending()
+    {
+        List<PendingRequest> requests;
+        lock (_lock)
+        {
+            requests = new List<PendingRequest>(_pending.Values);
+        }
+        foreach (PendingRequest request in requests)
+        {
+            NetCore.Send(request.Header, request.Request);
+        }
+    }
+
     internal static void ClearPending()
     {
         lock (_lock)

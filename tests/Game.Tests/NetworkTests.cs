@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Issue 7 on the session's live connection: replies and pushes reach the main thread, and Kernel's
-/// reconnect logs in again on a new connection.
+/// reconnect logs in again on a new connection and sends the requests the old one lost again.
 /// </summary>
 [Collection("Engine")]
 [JobOrder(2)]
@@ -21,6 +21,19 @@ public class NetworkTests
         });
         GameSession.RunUntil("sync_time reply", () => null != sync, 10);
         return sync;
+    }
+
+    [Fact]
+    public void ARequestTheLinkLostIsAnsweredAfterTheTokenLoginAndTheOverlayGoes()
+    {
+        GameSession.Instance.Main();
+        SprotoType.c2s.sync_time.response sync = null;
+        var req = new SprotoType.c2s.sync_time.request { local_time = 77 };
+        NetworkManager.Instance.SendRpcMsg<Protocol.c2s.sync_time>(req, rsp => sync = (SprotoType.c2s.sync_time.response)rsp);
+        Kernel.Instance.ReConnect();
+        GameSession.RunUntil("the reply after the token login", () => null != sync, 10);
+        Assert.Equal(77, sync.local_time);
+        GameSession.RunUntil("the overlay gone", () => !UIManager.Instance.GlobalCanvas.LoadingTipAnimPanel.IsShowing, 5);
     }
 
     [Fact]
