@@ -48,7 +48,10 @@ public abstract class AssetContainer : ImplMonoBehaviour, IAssetContainer, IRele
 
             prefab = assetItem.DYAssetPrefab;
 
-            assetGo = GameObject.Instantiate<GameObject>(prefab);
+            if (null != prefab)
+            {
+                assetGo = GameObject.Instantiate<GameObject>(prefab);
+            }
         }
 
         if (null != assetGo)
