@@ -180,7 +180,10 @@ public class AssetContainerProxy<T> : IAssetContainer, IReleasable where T:Asset
             }
         }
 
-        InitContainer(tempContainer, withDependence);
+        if (null != tempContainer)
+        {
+            InitContainer(tempContainer, withDependence);
+        }
 
         if (null != loadDone)
         {
@@ -208,7 +211,8 @@ public class AssetContainerProxy<T> : IAssetContainer, IReleasable where T:Asset
                 // bundle is loaded below before use.
                 yield return Loom.Instance.StartCoroutine(DoBeginLoadContainer(containerABName, containerName, container => { tempContainer = container.AssetContainer; }, false));
             }
-            else
+            // A container that failed to load is reported like one not loaded.
+            if (null == tempContainer)
             {
                 DYLogger.LogError("container not loaded");
                 if (null != loadDone)

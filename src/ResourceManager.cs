@@ -285,11 +285,14 @@ public class ResourceManager : Manager
         if (tempABReq == null)
         {
             DYLogger.LogError("GetLoadedAssetAsync fail! " + bundleName + " " + assetName);
+            if (loadDone != null)
+            {
+                loadDone(null);
+            }
             return;
         }
         Action tempUpdate = null;
-        // Polled on every Loom update and removed after calling loadDone once. When the request is
-        // null, loadDone is never called.
+        // Polled on every Loom update and removed after calling loadDone once.
         tempUpdate = () =>
         {
             if (tempABReq.isDone)
