@@ -111,6 +111,12 @@ public class BaseDescCard : BaseUI
                 DYLogger.LogError("UpdateCardImg faild! " + cardTag);
                 return;
             }
+            // A newer tag was requested while this load was pending; its art is not shown.
+            if (this._cachedCardTag != cardTag)
+            {
+                Destroy(cardImgGO);
+                return;
+            }
             // The container can be gone by the time the async load returns; the loaded object is
             // then thrown away instead of being left unparented.
             if (null == CardImageContainer)
