@@ -81,7 +81,7 @@ public class BasePopupPanel : BaseAnimatedUI
             movieStarted = true;
 
         }
-        else if (!IsShowing && show)
+        else if ((!IsShowing || _beginAnimHide) && show)
         {
             // Activated before the show clip plays so the animation can run.
             base.Show(show);
@@ -104,7 +104,7 @@ public class BasePopupPanel : BaseAnimatedUI
     {
         _needDestroy = true;
 
-        if (!EnableAnim)
+        if (!EnableAnim || !IsShowing)
         {
             base.DestroyUI();
         }
