@@ -131,6 +131,11 @@ public class BattleBaseCard3DAvtar : BaseUI
             DYLogger.LogError("UpdateCardImg faild! " + cardTag);
             return;
         }
+        if ((int)userData[0] != _cachedCardTag)
+        {
+            GameObject.Destroy(cardImgGO);
+            return;
+        }
         _cachedCardImgGO = cardImgGO;
         RawImage cardImgRaw = cardImgGO.GetComponentInChildren<RawImage>();
         // Only the texture is used; the loaded object is parented under the card and hidden so
