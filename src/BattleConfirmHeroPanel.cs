@@ -120,6 +120,7 @@ public class BattleConfirmHeroPanel : BaseUI
     {
         var leaderProfileList = BattleManager.Instance.RequireSelectLeaderInfo.leader_sproto_card;
         _cachedItemList = new List<BattleConfirmPassiveSkillItem>(leaderProfileList.Count);
+        _selectedItem = null;
         Util.ClearChild(PassiveSkillItemContainer);
 
         for (int i = 0, len = leaderProfileList.Count; i < len; i++)
