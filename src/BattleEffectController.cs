@@ -430,7 +430,7 @@ public class BattleEffectController : ImplMonoBehaviour
     {
         // Blocks the queue. The card reference is taken back from UserData at BeforeFinsihEvent,
         // so changing UserData before then stops the disposal.
-        BattleEffectElement effectElem = _controller.EffectController.ShowEffect(BattleEffectName.kUseStratageCard, card.transform, true, true);
+        BattleEffectElement effectElem = _controller.EffectController.ShowEffect(BattleEffectName.kUseStratageCard, card.transform, true, true, enQueueList);
         effectElem.UserData = card;
 
         UnityAction<EffectElement> callback = null;
@@ -801,10 +801,9 @@ public class BattleEffectController : ImplMonoBehaviour
                         attackEffect.SetUpEffect(channelCard.transform, targetCard.transform);
                     }
 
-                    // The channel ID is passed here where the other lookups pass channelTag, so
-                    // ReplaceUnderAttackEffects entries keyed by channel are matched against the
-                    // channel card's ID.
-                    if (TryGetEventEffect(eventTag, channelID, targetCard.CardInfo.CardTag, ReplaceUnderAttackEffects, out effectData))
+                    // As in the other lookups, ReplaceUnderAttackEffects entries keyed by channel
+                    // are matched against the channel card's tag.
+                    if (TryGetEventEffect(eventTag, channelTag, targetCard.CardInfo.CardTag, ReplaceUnderAttackEffects, out effectData))
                     {
                         ShowEffect(effectData.EffectName, targetCard.transform, true, effectData.BlockAnim, animList);
                     }
