@@ -53,7 +53,9 @@ public class BattleHistoryPanel : BaseUI {
 
         // The direct-win button always starts hidden here; its listener is wired only if the
         // reference exists.
-        BtnDirectWin.gameObject.SetActive(false);
+        if (null != BtnDirectWin) {
+            BtnDirectWin.gameObject.SetActive(false);
+        }
     }
 
     #region 关闭按钮
