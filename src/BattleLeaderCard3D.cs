@@ -204,7 +204,7 @@ public class BattleLeaderCard3D : BattleBaseCard3D
 		    return false;
 	    }
 
-		if (null == _dragCardAvtar)
+		if (!_isDraging || null == _dragCardAvtar || !_dragCardAvtar.IsShowing)
 		{
 			return false;
 		}
