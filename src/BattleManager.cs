@@ -772,7 +772,10 @@ public class BattleManager : Manager
         BattleAnimEnQueue(queueData);
 
         //阻塞从raid下压进墓地动画展示（需要真实的raid布局作为压进墓地动画参考）,状态在OnRoundEndOperation()中复位
-        Controller.AnimateController.SetBlockAllAnim(true, BlockAllAnimKey.kRoundResult);
+        if (null != Controller)
+        {
+            Controller.AnimateController.SetBlockAllAnim(true, BlockAllAnimKey.kRoundResult);
+        }
     }
 
     private void RPCGameplayLogUseCard(Sproto.SprotoTypeBase args)
