@@ -135,6 +135,7 @@ public class BattleOperationPanel : BaseUI
 
     private object OnEndRound(string eventName, params object[] args)
     {
+        UpdateTimeout(-1);
         ShowSliderLayout(false);
         return null;
     }
