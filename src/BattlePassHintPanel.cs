@@ -40,8 +40,8 @@ public class BattlePassHintPanel : BaseUI
     }
 
     /// <summary>
-    /// Counting only runs while AutoDestroy is true; the timer is never reset, so once over
-    /// MaxLimitTime it calls Show(false) every frame and a reshown panel hides at once.
+    /// Counting only runs while AutoDestroy is true; once over MaxLimitTime the timer
+    /// resets and the panel is hidden with Show(false).
     /// </summary>
     void Update()
     {
@@ -74,6 +74,7 @@ public class BattlePassHintPanel : BaseUI
         countTime += UnityEngine.Time.deltaTime;
         if (countTime > MaxLimitTime)
         {
+            countTime = 0;
             Show(false);
         }
     }
