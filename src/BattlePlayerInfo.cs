@@ -120,9 +120,8 @@ public class BattlePlayerInfo
 		{
 			int winRoundPoint = 0;
 			// If the current turn's entry exists and is false, one point is added, e.g. TotalPoint
-			// 1, TurnCount 2, WinRound [true,false] gives 2. This indexes WinRound[-1] and throws
-			// when TurnCount is 0 and the list is not empty.
-			if (this.WinRound.Count > (this.TurnCount - 1))
+			// 1, TurnCount 2, WinRound [true,false] gives 2. Nothing is added when TurnCount is 0.
+			if (this.TurnCount > 0 && this.WinRound.Count > (this.TurnCount - 1))
 			{
 				winRoundPoint = (this.WinRound[this.TurnCount - 1] ? 0 : 1);
 			}
