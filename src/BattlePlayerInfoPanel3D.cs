@@ -483,7 +483,7 @@ public class BattlePlayerInfoPanel3D : BaseUI
     {
         // The rebuild is delayed, and it reads fresh battle info at the moment it runs.
         Loom.QueueOnMainThreadWithDely(UpdateLeaderCard, DelayUpdateLeaderCardTime);
-        if(_playerInfo.PlayerID == BattleManager.Instance.BattlePlayerIDSelf)
+        if(null != _playerInfo && _playerInfo.PlayerID == BattleManager.Instance.BattlePlayerIDSelf)
         {
             // Only the local player's panel holds up the animation queue while its leader cards
             // change.
