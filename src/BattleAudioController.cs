@@ -81,6 +81,10 @@ public class BattleAudioController : ImplMonoBehaviour
 
     private void PlayAudio(DYAudioItem audioItem)
     {
+        if (null == audioItem)
+        {
+            return;
+        }
         if (null != _lastPlayAudioItem)
         {
             _lastPlayAudioItem.Stop();

@@ -20,6 +20,7 @@ public class CardAudioItem : ImplMonoBehaviour {
         if (null == playItem)
         {
             DYLogger.LogError("GetCardUseAudio fail, audio not found at card " + CardTag);
+            return null;
         }
         // AudioLength changes only here, so read it after calling one of the getters.
         _audioLength = playItem.AudioLength;
@@ -33,6 +34,7 @@ public class CardAudioItem : ImplMonoBehaviour {
         if (null == playItem)
         {
             DYLogger.LogError("GetCardUseAudio fail, audio not found at card " + CardTag);
+            return null;
         }
         _audioLength = playItem.AudioLength;
         return playItem;

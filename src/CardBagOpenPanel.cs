@@ -100,7 +100,9 @@ public class CardBagOpenPanel : BaseUI {
 	
 	private void PlayAudio(DYAudioItem audioItem)
 	{
-		audioItem.Play();
+		if (null != audioItem) {
+			audioItem.Play();
+		}
 	}
 	
 	public void Init(MainSceneController controller) {
