@@ -1,6 +1,8 @@
 using DG.Tweening;
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -492,8 +494,15 @@ public class CardBagOpenPanel : BaseUI {
 	}
 
 	private void OnBtnShare() {
-		Application.CaptureScreenshot("Screenshot.png");
+		StartCoroutine(CaptureAndShare());
+	}
+
+	private IEnumerator CaptureAndShare() {
+		yield return new WaitForEndOfFrame();
+		Texture2D tex = Util.CaptureScreenshot();
 		string path = Application.persistentDataPath + "/Screenshot.png";
+		File.WriteAllBytes(path, tex.EncodeToPNG());
+		UnityEngine.Object.Destroy(tex);
 		WXShareHelper.Instance.ShareImageToSession(null, null, path);
 	}
 	//////////////////////////////////////////////////////////////////////////

@@ -83,11 +83,6 @@ namespace UnityEngine
             Debug.Log("Application.Quit");
             Engine.Quit();
         }
-
-        public static void CaptureScreenshot(string filename)
-        {
-            Debug.Log("Application.CaptureScreenshot(" + filename + "): no screen to capture");
-        }
     }
 
     public static class Screen

@@ -45,6 +45,9 @@ namespace UnityEngine
         public byte[] EncodeToJPG(int quality) { return new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }; }
 
         public byte[] EncodeToJPG() { return EncodeToJPG(75); }
+
+        // Likewise an image-less PNG stream (the signature only).
+        public byte[] EncodeToPNG() { return new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }; }
     }
 
     public class RenderTexture : Texture
