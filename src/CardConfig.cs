@@ -46,9 +46,9 @@ public struct CardConfigData
         this.Tag = tag;
         this.Faction = (GameConst.CardFaction)Util.GetJsonData(data, kCardFaction, 0);
 
-        // The role and avilable_row arrays are indexed without a Contains check, unlike
+        // The role and avilable_row arrays are indexed only after a Contains check, like
         // keyword_list below.
-        JsonData dataRole = data != null ? data[kRole] : null;
+        JsonData dataRole = data != null && data.Keys.Contains(kRole) ? data[kRole] : null;
         if (dataRole != null && dataRole.IsArray)
         {
             this.Role = new List<int>(dataRole.Count);
@@ -65,7 +65,7 @@ public struct CardConfigData
 
         this.CardType = (GameConst.CardType)Util.GetJsonData(data, kCardType, 0);
 
-        JsonData dataAvilableField = data != null ? data[kAvilableFiled] : null;
+        JsonData dataAvilableField = data != null && data.Keys.Contains(kAvilableFiled) ? data[kAvilableFiled] : null;
         if (dataAvilableField != null && dataAvilableField.IsArray)
         {
             this.AvailableField = new List<GameConst.BattleFieldType>(dataAvilableField.Count);
