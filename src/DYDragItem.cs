@@ -152,7 +152,7 @@ public class DYDragItem : ImplMonoBehaviour
         base.Start();
 
         // A null root makes the parent canvas the drag root.
-        Init(null);
+        Init(_dragRootTrans);
     }
 
     protected override void OnEnable()
@@ -352,7 +352,7 @@ public class DYDragItem : ImplMonoBehaviour
             _dragDelta = Util.GetPointerPos();
             _dragDelta.z = temp.z;
             _dragDelta = _controlCamera.ScreenToWorldPoint(_dragDelta);
-            _dragDelta = new Vector3(Horizontal ? _dragDelta.x : 0, Vertical ? _dragDelta.y : 0,_dragDelta.z);
+            _dragDelta = new Vector3(Horizontal ? _dragDelta.x : _position.x, Vertical ? _dragDelta.y : _position.y,_dragDelta.z);
             SetTargetPos(_dragDelta);
         }
         else
@@ -450,7 +450,7 @@ public class DYDragItem : ImplMonoBehaviour
         }
 
         // state manage
-        if (!_isMoving && _needUpdate)
+        if (!_isMoving && _needUpdate && !_draging)
         {
             MoveFinishHandle.Invoke();
             _needUpdate = false;
