@@ -61,7 +61,7 @@ public class DYGuideAttachItem : ImplMonoBehaviour
             // follows a target drawn by a different camera.
             Vector3 screenPos = RectTransformUtility.WorldToScreenPoint(_attachGOCam, _attachGOTrans.position);
             Vector3 uiPos = _trans.position;
-            RectTransformUtility.ScreenPointToWorldPointInRectangle(_attachGOTrans as RectTransform, screenPos, _transCam, out uiPos);
+            RectTransformUtility.ScreenPointToWorldPointInRectangle(_trans as RectTransform, screenPos, _transCam, out uiPos);
             _trans.position = uiPos;
         }
     }
