@@ -799,9 +799,9 @@ public class DYScrollRect : ScrollRect
             case ScrollChildTransformType.kBaseOnCenterPos:
                 dis = Vector3.SqrMagnitude(child.position - panelCenter);
                 // Uses squared distances. The nearest child reads 1 and the farthest reads about 1
-                // - (max-min)/max. If max is 0, as with one child at the centre, the division
-                // yields NaN.
-                newVal = ScaleItemCurve.Evaluate(1f - Mathf.Abs((dis - minDistence) / maxDistence));
+                // - (max-min)/max. If max is 0, as with one child at the centre, the curve is read
+                // at 1.
+                newVal = ScaleItemCurve.Evaluate(maxDistence > 0f ? 1f - Mathf.Abs((dis - minDistence) / maxDistence) : 1f);
                 break;
         }
 
@@ -966,7 +966,7 @@ public class DYScrollRect : ScrollRect
                 break;
             case ScrollChildTransformType.kBaseOnCenterPos:
                 dis = Vector3.SqrMagnitude(transData.child.position - transData.panelCenter);
-                ratio = 1f - Mathf.Abs((dis - transData.min) / transData.max);
+                ratio = transData.max > 0f ? 1f - Mathf.Abs((dis - transData.min) / transData.max) : 1f;
                 newVal = animCurve.Evaluate(ratio);
                 break;
         }
