@@ -117,8 +117,8 @@ public class DYUICenterOnChild : ImplMonoBehaviour
         // Figure out the panel's center in world coordinates.
         Vector3[] corners = new Vector3[4];
         ControlingScrollRect.RectTrans.GetWorldCorners(corners);
-        Vector2 pivot = ControlingScrollRect.RectTrans.pivot;
-        // This is the corner sum scaled by the pivot. With pivot 0.5, corners (0,0) and (200,100)
+        Vector2 pivot = Vector2.one * 0.5f;
+        // This is the corner sum scaled by 0.5, whatever the rect's pivot. Corners (0,0) and (200,100)
         // give the midpoint (100,50).
         Vector3 panelCenter = corners[2] + corners[0];
         panelCenter.x *= pivot.x;
