@@ -321,6 +321,9 @@ public class DeckManager : Manager
 			}
 		}
 		
+		if (_selectedDeckSet != null)
+			_selectedDeckSet = GetDeckListObjectInfoByID(_selectedDeckSet.cardSetId);
+		
 		// A default is picked only when nothing is selected. The saved DefaultCardSetID is tried
 		// first, then the first deck if that id is no longer in the list.
 		if (_selectedDeckSet == null)

@@ -66,7 +66,9 @@ public class DeckTests
         GameSession.RunUntil("second deck listed", () => null != Tile(list, small.cardSetId));
         Assert.True(Tile(list, small.cardSetId).RedBGGO.activeSelf, "an unavailable deck is shown red");
 
-        // J5: delete with the confirm dialog; gone after the server's reply
+        // J5: delete the selected deck with the confirm dialog; gone after the server's reply, and the
+        // selection moves to a listed deck
+        DeckManager.Instance.SelectDeckSet(small.cardSetId);
         Click(Tile(list, small.cardSetId).BtnDeclCardSet);
         DialogConfirmable dialog = null;
         GameSession.RunUntil("delete confirm", () => null != (dialog = tips.GetComponentInChildren<DialogConfirmable>()));
@@ -74,6 +76,7 @@ public class DeckTests
         GameSession.RunUntil("deleted deck gone", () => null == DeckManager.Instance.GetDeckListObjectInfoByID(small.cardSetId)
             && null == Tile(list, small.cardSetId));
         Assert.False(player.Decks.Exists(d => d.card_set_id == small.cardSetId), "the server dropped the deck");
+        Assert.Contains(DeckManager.Instance.SelectedDeckSet, DeckManager.Instance.DeckListObjs);
 
         // J7: collection, craft a missing Wu leader, disenchant it, disenchant all extras
         Click(list.CollectionSwitchButton);
