@@ -410,11 +410,12 @@ public class DeckRecommendPanel : BaseUI
     }
 
     /// <summary>
-    /// Reuses cached entries by index. The hide loop starts where the fill loop stopped, at i ==
-    /// count, so it never runs.
+    /// Reuses cached entries by index. The hide loop starts where the fill loop stopped and hides
+    /// any entries left over from a larger list.
     /// </summary>
     private void CreateRecoDeckItems(List<DeckListObjectInfo> dataList)
     {
+        _cacheRecoDeckList.Remove(_cacheEmptyDeckItem);
         int i = 0;
         int count = dataList.Count;
         for (; i < count; i++)
@@ -436,6 +437,7 @@ public class DeckRecommendPanel : BaseUI
             item.Show(true);
         }
 
+        count = _cacheRecoDeckList.Count;
         for (; i < count; i++)
         {
             _cacheRecoDeckList[i].Show(false);
@@ -451,6 +453,7 @@ public class DeckRecommendPanel : BaseUI
         if (_cacheEmptyDeckItem != null)
         {
             _cacheEmptyDeckItem.transform.SetAsLastSibling();
+            _cacheRecoDeckList.Add(_cacheEmptyDeckItem);
             return;
         }
 
