@@ -190,7 +190,7 @@ public abstract class DialogBase : BasePopupPanel
         // Example: 25 characters with limit 10 and gap 0.2 gives 30 + 15 × 0.2 = 33 seconds; at or
         // below the limit the cached duration is left unchanged.
         var overWords = LabelContent.text.Length - AutoIncreaseTimeTextLimit;
-        if (overWords > 0)
+        if (overWords > 0 && CountTimeDuration != -1)
         {
             _cachedCountTimeDuration = CountTimeDuration + overWords * IncreaseTimeTextGap;
         }
