@@ -144,6 +144,7 @@ public class DrawOrangeCardPanel : BasePopupPanel
                 return;
             }
 
+            _hasEffectDone10 = true;
             MallManager.Instance.RPCMallUseCardFragment((rpcRsp) =>
             {
                 SprotoType.c2s.shop_random_card_with_card_fragment.response rsp = rpcRsp as SprotoType.c2s.shop_random_card_with_card_fragment.response;
@@ -151,8 +152,8 @@ public class DrawOrangeCardPanel : BasePopupPanel
                 {
                     int cardTag = (int)rsp.card_tag;
                     _cacheReversiCard[0].UpdateData(cardTag);
-                    // Set only after a successful response, so a failed request leaves the buttons
-                    // usable.
+                    // Also set before the request and cleared on failure, so a failed request
+                    // leaves the buttons usable.
                     _hasEffectDone10 = true;
 
                     _cacheReversiCard[0].SwapCard(false, false, EffectContainerDraw10, () =>
@@ -173,6 +174,7 @@ public class DrawOrangeCardPanel : BasePopupPanel
                 }
                 else
                 {
+                    _hasEffectDone10 = false;
                     UIManager.Instance.ShowDialogTips(GameMsgManager.GetMsg("main_scene", "draw_OrangeCard_fail"));
                 }
             });
@@ -190,6 +192,7 @@ public class DrawOrangeCardPanel : BasePopupPanel
                 return;
             }
 
+            _hasEffectDone30 = true;
             MallManager.Instance.RPCMallUseCardFragmetRank4((rpcRsp) =>
             {
                 SprotoType.c2s.shop_random_rank4_card_with_card_fragment.response rsp = rpcRsp as SprotoType.c2s.shop_random_rank4_card_with_card_fragment.response;
@@ -219,6 +222,7 @@ public class DrawOrangeCardPanel : BasePopupPanel
                 }
                 else
                 {
+                    _hasEffectDone30 = false;
                     UIManager.Instance.ShowDialogTips(GameMsgManager.GetMsg("main_scene", "draw_OrangeCard_fail"));
                 }
             });

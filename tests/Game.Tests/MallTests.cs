@@ -82,15 +82,18 @@ public class MallTests
         Assert.Equal(gold, player.Gold);
         Assert.Equal(gold, Me().Gold);
 
-        // J13: draw 10 shows the drawn card and fragments go down
+        // J13: draw 10 shows the drawn card and fragments go down, once for a double tap
         Click(main.TglHome);
         int fragments = Me().CardFragment;
         Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnDrawOrangePanel);
         DrawOrangeCardPanel draw = null;
         GameSession.RunUntil("draw panel", () => null != (draw = main.PupopPanelTrans.GetComponentInChildren<DrawOrangeCardPanel>()));
         Assert.Equal(fragments.ToString(), draw.TextCount.text);
+        EventSystem.Click(draw.BtnDraw10.gameObject);
         Click(draw.BtnDraw10);
         GameSession.RunUntil("fragments spent", () => draw.TextCount.text == (fragments - BaseDataConfig.Ins.DrawOrangeMin).ToString());
+        GameSession.Wait(0.5f);
+        Assert.Equal(fragments - BaseDataConfig.Ins.DrawOrangeMin, player.CardFragment);
         Assert.Equal(player.CardFragment, Me().CardFragment);
         ReversibleCard drawn = draw.Draw10CardContainer.GetComponentInChildren<ReversibleCard>();
         Assert.True(player.Cards.ContainsKey(drawn.CardTag));
