@@ -371,9 +371,12 @@ public class FactionWarOperater
             }
         }
 
+        // Before today's first round the previous day's last round is returned.
+        if (roundTimeStamp.Length > 0)
+            return roundTimeStamp[roundTimeStamp.Length - 1] + todayTimeStamp - 86400;
+
         DYLogger.LogError("GetLastRoundTimeStamp fail, unknow err");
-        // Reached when the time is before today's first round; the previous day's last round is
-        // not considered, and 0 is returned.
+        // Reached only when no round is scheduled, and 0 is returned.
         return 0;
     }
 
@@ -401,7 +404,10 @@ public class FactionWarOperater
             }
         }
 
-        // Before today's first round this also returns 0 rather than the time left until it.
+        // Before today's first round the time left until it is returned.
+        if (roundTimeStamp.Length > 0)
+            return roundTimeStamp[0] + todayTimeStamp - currTimeStamp;
+
         DYLogger.LogError("GetNextRoundLeftTime fail, unknow err");
         return 0;
     }
