@@ -73,6 +73,10 @@ public class BattleActionProcessor
 
                     List<BattleFieldTargetInfo> selectedFieldList = Controller.GetSelectedFieldList();
                     selectedCnt = selectedFieldList.Count;
+                    if (selectedCnt == 0)
+                    {
+                        break;
+                    }
 
                     // Only the first selected field is sent; the rest are ignored.
                     BattleFieldTargetInfo tempFieldInfo = selectedFieldList[0];
