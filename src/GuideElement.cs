@@ -270,6 +270,10 @@ public class GuideElement : ImplMonoBehaviour
     {
         // Guide event listeners are added only when the start events run, so events arriving
         // during the delay are not received.
+        if (this == null || !_activing)
+        {
+            return;
+        }
         AddGuideTriggerEvent();
         if (null != GuideExcuteEventArray)
         {
@@ -466,9 +470,10 @@ public class GuideElement : ImplMonoBehaviour
             break;
         }
 
-        // When every child is passed without a break and the last child examined has finished,
-        // this guide finishes.
-        if (i >= childCount && null != curGuideStep && curGuideStep.Finished)
+        // When every child is passed without a break and the last child examined has finished or
+        // was skipped as behind the stored progress, this guide finishes.
+        if (i >= childCount && null != curGuideStep && (curGuideStep.Finished
+            || (curGuideStep.gameObject.activeSelf && !curGuideStep.IgnoreGuideIndex && !curGuideStep.ForceWaitToComplete && curGuideStep.GuideIndex < curGuideIndex)))
         {
             DoGuideFinish();
         }
