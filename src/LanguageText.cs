@@ -40,7 +40,7 @@ public class LanguageText : ImplMonoBehaviour
     {
         ret = LanguageManager.Instance.GetMessageData(dicName, InterfaceTag, TextKey);
         // TextParams fill the {0}, {1}… placeholders of the looked-up text.
-        if (TextParams != null && TextParams.Length > 0) ret = string.Format(ret, TextParams);
+        if (!string.IsNullOrEmpty(ret) && TextParams != null && TextParams.Length > 0) ret = string.Format(ret, TextParams);
         return !string.IsNullOrEmpty(ret);
     }
 }
