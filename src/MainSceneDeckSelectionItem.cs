@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine;
@@ -18,6 +19,8 @@ public class MainSceneDeckSelectionItem : BaseUI
     private DeckListObjectInfo _deckSetInfo = null;
 
     public Transform[] leaderArray;
+
+    private readonly List<GameObject> _createdLeaders = new List<GameObject>();
 
     public DeckListObjectInfo DeckSetInfo
     {
@@ -79,8 +82,17 @@ public class MainSceneDeckSelectionItem : BaseUI
     public void UpdateLeaderCardImage()
     {
         // Spawns one leader widget per leader under the matching slot, so leaderArray needs at
-        // least as many slots as the deck has leaders. Widgets made by earlier calls are not
-        // removed here.
+        // least as many slots as the deck has leaders. Widgets made by earlier calls are
+        // removed first.
+        for (int i = 0; i < _createdLeaders.Count; i++)
+        {
+            if (null != _createdLeaders[i])
+            {
+                UnityEngine.Object.Destroy(_createdLeaders[i]);
+            }
+        }
+        _createdLeaders.Clear();
+
         for (int i = 0; i < _deckSetInfo.leader.Count; i++)
         {
             CreatDescardLeader(_deckSetInfo.leader[i].cardTag, i);
@@ -108,6 +120,7 @@ public class MainSceneDeckSelectionItem : BaseUI
 
         BaseDescCardLeader desLeader = UIManager.Instance.CreateUI<BaseDescCardLeader>(desCardLeaderPrf,
             leaderArray[index]);
+        _createdLeaders.Add(desLeader.gameObject);
         CardConfigData data;
         CardConfig.Instance.Get(cardTag, out data);
         desLeader.UpdateData(new CardBaseInfo(data));
