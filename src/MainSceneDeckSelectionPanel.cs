@@ -201,9 +201,9 @@ public class MainSceneDeckSelectionPanel : BaseUI
             return null;
         }
 
-        // Scans every pooled item, hidden ones included, and returns the last one whose deck id
+        // Scans the pooled items currently shown for decks and returns the last one whose deck id
         // matches.
-        for (int i = _deckSetItemList.Count - 1; i >= 0; --i)
+        for (int i = Math.Min(_deckSetItemList.Count, DeckManager.Instance.DeckListObjs.Count) - 1; i >= 0; --i)
         {
             if (_deckSetItemList[i].DeckSetInfo.cardSetId == cardSetID)
             {
