@@ -198,7 +198,7 @@ public class MainSceneScrollPanel : BaseUI
             ScrollRect scrollWidget = eventData.pointerDrag.GetComponent<ScrollRect>();
             // A nested scroll under the pointer is turned off for mostly horizontal drags, so the
             // panel switcher takes them; otherwise the nested scroll keeps the drag.
-            if (scrollWidget != ControllScroll)
+            if (null != scrollWidget && scrollWidget != ControllScroll)
             {
                 _conflictScrollWidget = scrollWidget;
                 _conflictScrollWidgetStat = _conflictScrollWidget.enabled;
@@ -213,6 +213,7 @@ public class MainSceneScrollPanel : BaseUI
                 else
                 {
                     _enableDrag = false;
+                    return;
                 }
             }
         }
