@@ -43,8 +43,7 @@ public class MallPurchaseSuccessfulPanel: BasePopupPanel
 
     /// <summary>
     /// Expects args[0] as MallPurchaseCardBag (may be null) and args[1] as a boxed int count. The
-    /// layout toggle allows a null bag, but UpdateData still reads its ShopItemID, so a null bag
-    /// does not get past it.
+    /// layout toggle allows a null bag, and UpdateData runs only when a bag is given.
     /// </summary>
     public override void Show(bool show, params object[] args)
     {
@@ -54,7 +53,10 @@ public class MallPurchaseSuccessfulPanel: BasePopupPanel
             PurchaseCardLayout.SetActive(null != bag);
             PurchaseVipLayout.SetActive(null == bag);
             int count = (int)args[1];
-            UpdateData(bag, count);
+            if (null != bag)
+            {
+                UpdateData(bag, count);
+            }
         }
         base.Show(show, args);
     }
