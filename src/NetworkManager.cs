@@ -271,7 +271,10 @@ public class NetworkManager : Manager
     {
         //还未登陆，则不用做检查
         if (!Kernel.Instance.IsPlayerLogined)
+        {
+            _lastHeartBeatTime = Time.time;
             return;
+        }
 
         //心跳重连
         if (Time.time - _lastHeartBeatTime > RESET_CLIENT_TIMEOUT)
