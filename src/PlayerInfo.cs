@@ -134,8 +134,8 @@ public class PlayerInfo : PlayerBaseInfo
         GuideAllFinished = baseInfo.guide_all_finished;
         GuideIndex = (int)baseInfo.guide_current_index;
         
-        // When the message has no faction experience this stays null, and GetFactionEXP and
-        // HasChapterDone would then throw.
+        // An absent faction experience list becomes an empty list so GetFactionEXP and
+        // HasChapterDone can read Count.
         if (baseInfo.HasMission_faction_exp)
         {
             MissionFactionExp = new List<MissionEXPInfo>();
@@ -145,6 +145,10 @@ public class PlayerInfo : PlayerBaseInfo
                 info = new MissionEXPInfo(baseInfo.mission_faction_exp[i]);
                 MissionFactionExp.Add(info);
             }
+        }
+        else
+        {
+            MissionFactionExp = new List<MissionEXPInfo>(0);
         }
         
         MissionMaxEXP = (int)baseInfo.mission_max_exp;
