@@ -45,10 +45,10 @@ public class RankEnergyMag
         }
         else
         {
-            // The year is taken from the current clock, so a recovery time stored late in one year
-            // and read early in the next lands in the wrong year. powerSec is never written by
+            // The year is the latest that keeps the stored time within a full recovery from now.
+            // powerSec is never written by
             // NoteRecoverDate, so it reads as 0.
-            DateTime restoreTime = new DateTime(System.DateTime.Now.Year, PlayerPrefs.GetInt("powerMonth"), PlayerPrefs.GetInt("powerDay"), PlayerPrefs.GetInt("powerHour"), PlayerPrefs.GetInt("powerMinute"), PlayerPrefs.GetInt("powerSec"));
+            DateTime restoreTime = ResolveRecoverDate(PlayerPrefs.GetInt("powerMonth"), PlayerPrefs.GetInt("powerDay"), PlayerPrefs.GetInt("powerHour"), PlayerPrefs.GetInt("powerMinute"), PlayerPrefs.GetInt("powerSec"));
             // Once the stored recovery time has passed, energy counts as fully recovered.
             if(DateTime.Compare(System.DateTime.Now, restoreTime) >= 0)
             {
@@ -107,9 +107,13 @@ public class RankEnergyMag
     /// </summary>
     public bool CostPower()
     {
-        // A non-positive maximum blocks spending. PowerValue is not checked here, so it can go
-        // below zero.
+        // A non-positive maximum or no energy left blocks spending.
         if (InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy <= 0)
+        {
+            return false;
+        }
+
+        if (PowerValue <= 0)
         {
             return false;
         }
@@ -165,6 +169,24 @@ public class RankEnergyMag
         }
 
     }
+    /// <summary>
+    /// A stored time lies at most a full recovery after it was written, so a date later than that
+    /// from now belongs to the year before.
+    /// </summary>
+    private static DateTime ResolveRecoverDate(int month, int day, int hour, int minute, int second)
+    {
+        DateTime latest = System.DateTime.Now.AddMinutes(InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy * 120);
+        for (int year = latest.Year; year >= latest.Year - 1; year--)
+        {
+            if (day <= DateTime.DaysInMonth(year, month) && new DateTime(year, month, day, hour, minute, second) <= latest)
+            {
+                return new DateTime(year, month, day, hour, minute, second);
+            }
+        }
+        // Only a 29 February of an earlier year is left, which has long passed.
+        return DateTime.MinValue;
+    }
+
     /// <summary>
     /// Only month, day, hour and minute are stored. The year is rebuilt from the clock when the
     /// value is read.
