@@ -228,9 +228,8 @@ public class RankPanel : BaseUI
         // The top-ten button appears only once at least 3 ranking entries are cached.
         BtnMoveNext.gameObject.SetActive(MatchmakingManager.Instance.CacheRankTableItem.Count >= 3);
 
-        // This is true for any energy of 0 or more, so the not-full remark shows only when energy
-        // is negative.
-        bool energyFull = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedEnergy >= 0;
+        // This is true once energy reaches the player's maximum energy.
+        bool energyFull = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedEnergy >= InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy;
         EnergyFullBtnRemark.SetActive(energyFull);
         EnergyNotFullBtnRemark.SetActive(!energyFull);
     }
@@ -261,7 +260,7 @@ public class RankPanel : BaseUI
         TextCurMatchTime.text = GameMsgManager.GetMsg("Ranking", "season_desc", new object[]{year.ToString(), month.ToString()});
 
         //能量未满时显示按钮
-        BtnAddEnergy.gameObject.SetActive(curEnergyVal < 10);
+        BtnAddEnergy.gameObject.SetActive(curEnergyVal < InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy);
     }
 
     /// <summary>
@@ -402,8 +401,8 @@ public class RankPanel : BaseUI
     {
         int curEnergyVal = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedEnergy;
 
-        // Fixed threshold of 10, not the player's maximum energy.
-        bool isEnergyFull = curEnergyVal >= 10;
+        // Compared with the player's maximum energy.
+        bool isEnergyFull = curEnergyVal >= InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy;
         if (!isEnergyFull && _cacheIncreaseTime > Kernel.Instance.LogicTime)
         {
             _countTime = _cacheIncreaseTime - Kernel.Instance.LogicTime;

@@ -90,6 +90,7 @@ public class BattleFlowTests
         main = Surrender(StartMatch(main, rank.BtnBeginMatch.gameObject));
         rank = OpenRank(main);
         GameSession.RunUntil("energy spent", () => energy - 1 + "/" + player.RankedMaxEnergy == rank.TextEnergyNum.text);
+        Assert.True(rank.EnergyNotFullBtnRemark.activeSelf && !rank.EnergyFullBtnRemark.activeSelf, "below the maximum the not-full remark shows");
 
         // the last energy spent, a start offers the energy shop, which sells more
         player.RankedEnergy = 1;
