@@ -107,13 +107,13 @@ public class RankTrophy : BaseUI {
         int tempstarnum = Util.GetInt("pref_store_star_num", 0);
         if (tempstarnum < info.MatchmakingRankedMark &&
             BattleManager.Instance.PrevGameCompleteInfo.CompleteGameMode == GameConst.GameMode.kMatchmakingRanking) {
-            // One queued step per gained star, e.g. saved 10 and current 13 gives steps for 13, 12
-            // and 11, each lasting one second.
+            // One queued step per gained star, e.g. saved 10 and current 13 gives steps for 11, 12
+            // and 13, each lasting one second.
             var interval = info.MatchmakingRankedMark - tempstarnum;
             var infos = new List<IQueueble>(interval);
             var range = new List<int>(interval);
             for (int i = 0; i < interval; i++) {
-                range.Add(info.MatchmakingRankedMark - i);
+                range.Add(tempstarnum + 1 + i);
             }
             // The lambda captures the loop-free value star, so each step updates with its own
             // count rather than the last one.
