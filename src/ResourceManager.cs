@@ -588,10 +588,6 @@ public class ResourceManager : Manager
         if (kStaticAssetBundles.Contains(bundleName))
             return;
 
-        //指定释放一个
-        if (release && GetLoadedDisposedAssetBundle().Count >= (int)CurReleaseBundleType)
-            mainBundle.Release();
-
         //释放依赖项
         if (unloadDependens)
         {
@@ -645,12 +641,15 @@ public class ResourceManager : Manager
         //实际释放
         if (!release)
         {
-            // Dispose runs only when release is false. With release true the bundle was released
-            // above only if the disposed, loaded count had already reached the cache limit, which
+            // Dispose runs only when release is false. With release true the bundle is released
+            // below only if the disposed, loaded count had already reached the cache limit, which
             // never happens with High.
             mainBundle.Dispose(disposeIndex);
             disposeIndex += 1;
         }
+        //指定释放一个
+        else if (GetLoadedDisposedAssetBundle().Count >= (int)CurReleaseBundleType)
+            mainBundle.Release();
 
     }
 
@@ -661,9 +660,9 @@ public class ResourceManager : Manager
     /// <param name="unloadDependens"></param>
     public void DisposeAssetBundleAsync(string bundleName, bool unloadDependens = true, bool release = false, Action<float> progressHandle = null, Action finishHandle = null)
     {
-        // The whole body runs on a worker thread. Progress and finish are queued to the main
+        // The whole body is queued to the main thread. Progress and finish are queued to the main
         // thread.
-        Loom.RunAsync(delegate
+        Loom.QueueOnMainThread(delegate
         {
             // GetAssetBundleData would add an entry, so the cache is checked directly. An unknown
             // name reports progress 1 and finishes.
@@ -686,9 +685,11 @@ public class ResourceManager : Manager
             unloadBundleList.Add(bundleName);
             if (unloadDependens)
             {
-                // With unloadDependens the list becomes every direct and indirect dependency from
+                // With unloadDependens the list also gets every direct and indirect dependency from
                 // the manifest.
-                unloadBundleList = GetAssetBundleDependencies(bundleName, true);
+                List<string> dependencies = GetAssetBundleDependencies(bundleName, true);
+                if (dependencies != null)
+                    unloadBundleList.AddRange(dependencies);
             }
 
             int unloadIndex = 0;
