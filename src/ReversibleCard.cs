@@ -50,6 +50,7 @@ public class ReversibleCard : BaseUI
     private DailyRewardPanel _dailyRewardPanel;
     private int _itemIndex;
     private bool _needDelayShow;
+    private UnityAction _tweenCompleteAction;
 
     public UnityEventReversibleCard OnCardClickEvent = new UnityEventReversibleCard(); //单击
 
@@ -200,9 +201,12 @@ public class ReversibleCard : BaseUI
         {
             TweenWidget.ApplyDOTweenSetup();
             TweenWidget.Play();
-            // A listener is added on every call and never removed, so repeated animated flips run
-            // earlier handlers again.
-            TweenWidget.OnDOTweenComplete.AddListener(()=>
+            // The listener from the previous call is removed before a new one is added.
+            if (_tweenCompleteAction != null)
+            {
+                TweenWidget.OnDOTweenComplete.RemoveListener(_tweenCompleteAction);
+            }
+            _tweenCompleteAction = ()=>
             {
                 RectTransform rect = transform as RectTransform;
                 // An all-zero quaternion, not identity.
@@ -221,7 +225,8 @@ public class ReversibleCard : BaseUI
                 {
                     handler();
                 }
-            });
+            };
+            TweenWidget.OnDOTweenComplete.AddListener(_tweenCompleteAction);
         }
         _revealed = !back;
     }
