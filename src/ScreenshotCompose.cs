@@ -41,7 +41,10 @@ public class ScreenshotCompose : ImplMonoBehaviour
         //绘制特定相机的数据到截图上
         List<Camera> gc = new List<Camera>();
         gc.Add(ComposeCam);
+        Texture2D bgTex = tex;
         tex = Util.CaptureScreenshot(gc);
+        SubImg.texture = null;
+        Destroy(bgTex);
 
         string fileName = string.Format("screenshot-{0}.jpg", System.DateTime.Now.ToLocalTime().ToString("yyMMddHmmss"));
         // Screenshots go into a per-player folder: persistentDataPath/<PlayerID>/.
@@ -50,6 +53,7 @@ public class ScreenshotCompose : ImplMonoBehaviour
         string fileFullPath = Path.Combine(outputPath, fileName);
         // 100 is the highest JPEG quality.
         byte[] buffers = tex.EncodeToJPG(100);
+        Destroy(tex);
         // FileMode.Create overwrites an existing file, e.g. two captures within the same second
         // share one name.
         using (FileStream fs = new FileStream(fileFullPath, FileMode.Create))
