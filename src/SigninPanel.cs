@@ -264,9 +264,9 @@ public class SigninPanel:BasePopupPanel {
 		//p:根据签到奖励表随机出对应数目的奖励项
 		var kvs = BaseDataConfig.Ins.SiginRewardConfig.GetSiginKV ();
 		if (kvs.Length > 0) {
-			// Covers every wheel slot; kvs must hold at least as many entries as
-			// RewardItemTransArray, or kvs[i] goes out of range.
-			int maxCount = Mathf.Max (kvs.Length,RewardItemTransArray.Length);
+			// Covers the wheel slots that have a matching entry in kvs; any extra slots or
+			// entries are skipped.
+			int maxCount = Mathf.Min (kvs.Length,RewardItemTransArray.Length);
 			BaseDataConfig.SignInRewardItemConfigData.KeyValueData kv;
 			SystemItemInfo info;
 			for (int i = 0; i < maxCount; i++) {
