@@ -12,6 +12,8 @@ public class SigninSliderItem:BaseUI {
 	
 	public DOTweenPosition MoveWidget;
 
+	private UnityEngine.Events.UnityAction moveCompleteAction;
+
 	private DOTweenPosition curTween
 	{
 		get{
@@ -34,10 +36,13 @@ public class SigninSliderItem:BaseUI {
 		curTween.From = froPos;
 		curTween.To = toPos;
 		curTween.Play ();
-		// A listener is added on every move and never removed here, so earlier callbacks may run
-		// again when a later tween completes.
-		curTween.OnDOTweenComplete.AddListener (() => {
+		// The listener from the previous move is removed before the new one is added.
+		if (null != moveCompleteAction) {
+			curTween.OnDOTweenComplete.RemoveListener (moveCompleteAction);
+		}
+		moveCompleteAction = () => {
 			completedCallBack.Invoke();
-		});
+		};
+		curTween.OnDOTweenComplete.AddListener (moveCompleteAction);
 	}
 }
