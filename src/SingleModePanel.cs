@@ -269,9 +269,10 @@ public class SingleModePanel : BaseUI
         if(null != tog)
         {
             SwitchToglItem(tog);
-            // Scroll target: sibling index 2 of 4 children gives 1 - 2 × 0.1 / 4 = 0.95, only a
-            // small step from the top.
-            ScrollWidget.DOVerticalNormalizedPos(1f - tog.transform.GetSiblingIndex() * 0.1f / tog.transform.parent.childCount, 0.2f);
+            // Scroll target: the chapter item's sibling index within the list, mapped from top (1) to bottom (0).
+            int itemCount = ToggleItemParent.childCount;
+            float targetPos = itemCount > 1 ? 1f - (float)tog.transform.parent.GetSiblingIndex() / (itemCount - 1) : 1f;
+            ScrollWidget.DOVerticalNormalizedPos(targetPos, 0.2f);
         }
         else
         {
