@@ -782,6 +782,7 @@ namespace SprotoType
 				/// </summary>
 				public override int encode (Sproto.SprotoStream stream)
 				{
+					this.serialize.open (stream);
 					return this.serialize.close ();
 				}
 				/// <summary>
@@ -1200,6 +1201,7 @@ namespace SprotoType
 				/// </summary>
 				public override int encode (Sproto.SprotoStream stream)
 				{
+					this.serialize.open (stream);
 					return this.serialize.close ();
 				}
 				private static int max_field_count = 0;
@@ -1307,6 +1309,7 @@ namespace SprotoType
                 	/// </summary>
                 	public override int encode (Sproto.SprotoStream stream)
                 	{
+                    		this.serialize.open (stream);
                     		return this.serialize.close ();
                 	}
                 	private static int max_field_count = 0;
