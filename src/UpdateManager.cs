@@ -536,7 +536,16 @@ public class UpdateManager : Manager
 			// reports completion.
 			readCallback = (IAsyncResult result) => {
 
-				int readLength =resultStream.EndRead(result);
+				int readLength = 0;
+				try
+				{
+					readLength =resultStream.EndRead(result);
+				}
+				catch (Exception readException)
+				{
+					// A read that fails ends the file like the stream's end; its hash check then fails.
+					UnityEngine.Debug.LogException(readException);
+				}
 
 				stream.Write(bytes,0,readLength);
 				length+=readLength;
@@ -557,6 +566,11 @@ public class UpdateManager : Manager
 		catch (Exception e)
 		{
 			UnityEngine.Debug.LogException(e); 
+			stream.Close();
+			if (null != completeHandle)
+			{
+				completeHandle();
+			}
 		}
 	}
 
