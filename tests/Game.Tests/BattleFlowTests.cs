@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
-/// J18-J20 on the session's start, through the panels as a player clicks them: a casual match from
+/// Matches on the session's start, through the panels as a player clicks them: a casual match from
 /// the hub's button (deck, waiting, confirm) into the battle scene, the mulligan, the leader pick,
 /// a hand card dragged onto its row and a pass each turn until the result panel, then back to
 /// the main scene; the rank panel's energy and top 10, a queue left, ranked matches that spend
@@ -20,10 +20,10 @@ public class BattleFlowTests
         // ranked opens at level 3: the battles behind it (this one's base info brings it)
         GameSession.Instance.Player.GameExp = BaseDataConfig.Ins.PlayerInfoConfigData.GetPlayerExp(3);
 
-        // J18: begin -> deck -> waiting -> the confirm after the stand-in's wait -> agree -> battle
+        // begin -> deck -> waiting -> the confirm after the stand-in's wait -> agree -> battle
         GameObject scene = StartMatch(main, main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginMatch.gameObject);
 
-        // J20: keep the hand, pick the first leader, play a card a turn, then pass
+        // keep the hand, pick the first leader, play a card a turn, then pass
         BattleConfirmHandCardPanel hand = null;
         GameSession.RunUntil("mulligan", () => null != (hand = scene.GetComponentInChildren<BattleConfirmHandCardPanel>()));
         EventSystem.Click(hand.BtnConfirm.gameObject);
@@ -72,7 +72,7 @@ public class BattleFlowTests
         MainSceneController main = GameSession.Instance.Main();
         GameServer.Player player = GameSession.Instance.Player;
 
-        // J19: the rank panel shows the energy and the top 10
+        // the rank panel shows the energy and the top 10
         RankPanel rank = OpenRank(main);
         long energy = player.RankedEnergy;
         GameSession.RunUntil("energy on the rank panel", () => energy + "/" + player.RankedMaxEnergy == rank.TextEnergyNum.text);

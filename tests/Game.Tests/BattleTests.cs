@@ -8,7 +8,7 @@ using C2S = SprotoType.c2s;
 using S2C = SprotoType.s2c;
 
 /// <summary>
-/// J18-J20 rules on the in-process stand-in server, through its matchmaking and battle handlers:
+/// Battle rules on the in-process stand-in server, through its matchmaking and battle handlers:
 /// a bare socket speaks the client's wire format (the program's Protocol and SprotoType), so the
 /// client singletons the job tests share are left alone.
 /// </summary>

@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
-/// J5-J8 on the session's start: a recommended deck saved comes back from the server; a deck built
+/// The deck jobs on the session's start: a recommended deck saved comes back from the server; a deck built
 /// from the leaders with one card is kept but unavailable, then deleted; crafting, disenchanting and
 /// disenchant-all change dust; a long press shows the card's details and does not also click.
 /// </summary>
@@ -26,7 +26,7 @@ public class DeckTests
         Click(main.TglDeck);
         GameSession.RunUntil("deck tab", () => deck.IsShowing);
 
-        // J6: faction -> recommended deck -> editor -> save; the deck comes back from the server
+        // faction -> recommended deck -> editor -> save; the deck comes back from the server
         Click(list.addCardGroupBtn);
         Click(faction.TglWei);
         Click(faction.BtnSure);
@@ -45,7 +45,7 @@ public class DeckTests
         GameSession.RunUntil("saved deck listed", () => null != Tile(list, saved.cardSetId));
         Assert.Equal("30/35", Tile(list, saved.cardSetId).TextCardCount.text);
 
-        // J6: empty slot -> leaders -> editor, one card -> saved but unavailable (under 30)
+        // empty slot -> leaders -> editor, one card -> saved but unavailable (under 30)
         Click(list.addCardGroupBtn);
         Click(faction.TglWei);
         Click(faction.BtnSure);
@@ -66,7 +66,7 @@ public class DeckTests
         GameSession.RunUntil("second deck listed", () => null != Tile(list, small.cardSetId));
         Assert.True(Tile(list, small.cardSetId).RedBGGO.activeSelf, "an unavailable deck is shown red");
 
-        // J5: delete the selected deck with the confirm dialog; gone after the server's reply, and the
+        // delete the selected deck with the confirm dialog; gone after the server's reply, and the
         // selection moves to a listed deck
         DeckManager.Instance.SelectDeckSet(small.cardSetId);
         Click(Tile(list, small.cardSetId).BtnDeclCardSet);
@@ -78,7 +78,7 @@ public class DeckTests
         Assert.False(player.Decks.Exists(d => d.card_set_id == small.cardSetId), "the server dropped the deck");
         Assert.Contains(DeckManager.Instance.SelectedDeckSet, DeckManager.Instance.DeckListObjs);
 
-        // J7: collection, craft a missing Wu leader, disenchant it, disenchant all extras
+        // collection, craft a missing Wu leader, disenchant it, disenchant all extras
         Click(list.CollectionSwitchButton);
         DeckCollectionPanel collection = deck.DeckCollectionPanel;
         Click(collection.TglWu);
@@ -111,7 +111,7 @@ public class DeckTests
         Click(breakAll.BtnConfirm);
         GameSession.RunUntil("disenchant all", () => (dust - 600 + gain).ToString() == collection.TextDust.text && dust - 600 + gain == player.Dust);
 
-        // J8: a long press shows the card's details and does not also open the craft popup
+        // a long press shows the card's details and does not also open the craft popup
         card = collection.CardContainer.GetComponentInChildren<DeckCard>();
         EventSystem.PointerDown(card.gameObject);
         CardDescPanel details = null;

@@ -26,7 +26,7 @@ public sealed class GameSession
     public GameServer.Server Server { get; private set; }
     public readonly int Port;
     public readonly string Root;
-    /// <summary>J1: the server's newer resource set was unpacked before Kernel started.</summary>
+    /// <summary>The server's newer resource set was unpacked before Kernel started.</summary>
     public readonly bool UnpackedBeforeKernel;
 
     public static GameSession Instance

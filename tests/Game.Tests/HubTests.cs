@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J3, J4, J24, J25, J26 on the session's start, walking the jobs in order: the new account is asked
+/// The hub's jobs on the session's start, walking the jobs in order: the new account is asked
 /// for a name (empty and taken names refused), the hub's tabs and banner, sign-in, the daily card
 /// flip, then the options panel and log out, and back in for the next class.
 /// </summary>
@@ -20,13 +20,13 @@ public class HubTests
         GameServer.Player player = GameSession.Instance.Player;
         GameObject tips = UIManager.Instance.GlobalCanvas.Root.gameObject;
 
-        // J3: the banner shows the player's money and level
+        // the banner shows the player's money and level
         TopInfoBannerPanel banner = main.TopInfoBannerPanel;
         GameSession.RunUntil("banner copper", () => banner.TextCopper.text == player.Copper.ToString());
         Assert.Equal(player.Gold.ToString(), banner.TextGold.text);
         Assert.Equal(InfoManager.Instance.CurPlayerInfo.PlayerLevel.ToString(), banner.TextPlayerLevel.text);
 
-        // J4: a new account is asked for a name; empty and taken names are refused with their messages
+        // a new account is asked for a name; empty and taken names are refused with their messages
         RenamePanel rename = null;
         GameSession.RunUntil("rename panel", () => null != (rename = main.PupopPanelTrans.GetComponentInChildren<RenamePanel>()));
         EventSystem.Type(rename.NameInputField.gameObject, string.Empty);
@@ -40,7 +40,7 @@ public class HubTests
         GameSession.RunUntil("new name in the banner", () => banner.TextPlayerName.text == "刘备");
         Assert.Equal("刘备", player.Name);
 
-        // J3: each tab shows its panel
+        // each tab shows its panel
         Tab(main.TglMall, main.MallPanelGO, main.MainScenePanelGO);
         Tab(main.TglMail, main.MailPanelGO, main.MallPanelGO);
         Tab(main.TglDeck, main.DeckPanelGO, main.MailPanelGO);
@@ -54,7 +54,7 @@ public class HubTests
         }
         GameSession.RunUntil("home tab", () => main.MainScenePanelGO.activeInHierarchy && !main.FriendPanelPrefab.activeInHierarchy);
 
-        // J25: the hub's sign-in button; the wheel stops on the server's reward, shown in the popup
+        // the hub's sign-in button; the wheel stops on the server's reward, shown in the popup
         MainScenePanel hub = main.MainScenePanelGO.GetComponent<MainScenePanel>();
         EventSystem.Click(hub.BtnSigninPanel.gameObject);
         SigninPanel signin = null;
@@ -74,7 +74,7 @@ public class HubTests
         GameSession.RunUntil("banner money after sign-in", () => (itemTag == 1 ? banner.TextCopper : banner.TextDust).text == (itemTag == 1 ? player.Copper : player.Dust).ToString());
         EventSystem.Click(reward.BtnClose.gameObject);
 
-        // J24: flip a daily card; the server's card is shown and the points go down
+        // flip a daily card; the server's card is shown and the points go down
         EventSystem.Click(hub.BtnDailyPanel.gameObject);
         DailyRewardPanel daily = null;
         ReversibleCard card = null;
@@ -88,7 +88,7 @@ public class HubTests
         Assert.Equal(points - InfoManager.Instance.CurPlayerInfo.DailyNextCardRewardCost, InfoManager.Instance.CurPlayerInfo.DailyTaskAvailablePoint);
         EventSystem.Click(reward.BtnClose.gameObject);
 
-        // J26: options: frame rate, cache, help, log out
+        // options: frame rate, cache, help, log out
         EventSystem.Click(main.BottomButtonPanelGO.GetComponent<BottomButtonPanel>().BtnOption.gameObject);
         OptionPanel options = null;
         GameSession.RunUntil("option panel", () => null != (options = main.PupopPanelTrans.GetComponentInChildren<OptionPanel>()));

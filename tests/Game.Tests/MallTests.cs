@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J9, J10, J12, J13 on the session's start, walking the jobs: packs bought with copper (a total
+/// The mall's jobs on the session's start, walking the jobs: packs bought with copper (a total
 /// above the balance keeps Confirm off), the pack opened from the success panel, the 3-choose-1
 /// choice sent and shown, then shared; a recharge ends unpaid with nothing credited; the orange draw
 /// shows the drawn card and spends fragments.
@@ -20,7 +20,7 @@ public class MallTests
         MainSceneController main = GameSession.Instance.Main();
         GameServer.Player player = GameSession.Instance.Player;
 
-        // J10: the 50-pack costs more gold than the player has: Confirm stays off
+        // the 50-pack costs more gold than the player has: Confirm stays off
         Click(main.TglMall);
         MallPurchaseCardBag[] bags = null;
         GameSession.RunUntil("mall card bags", () => (bags = main.MallPanelGO.GetComponentsInChildren<MallPurchaseCardBag>()).Length >= 4);
@@ -30,7 +30,7 @@ public class MallTests
         Assert.False(confirm.BtnConfirmPurchase.interactable, "Confirm stays off when money is short");
         Click(confirm.BtnCancelPurchase);
 
-        // J10: two single packs for copper: money goes down, packs go up
+        // two single packs for copper: money goes down, packs go up
         long copper = player.Copper;
         int packs = NormalPacks();
         Click(bags.First(b => b.ShopItemID == 1).BtnPurchase);
@@ -42,7 +42,7 @@ public class MallTests
         Assert.Equal(copper - 200, player.Copper);
         Assert.Equal(player.Copper, Me().Copper);
 
-        // J9: open now, the cards are revealed, then the 3-choose-1 choice is sent and shown
+        // open now, the cards are revealed, then the 3-choose-1 choice is sent and shown
         Click(success.BtnConfirmUseItem);
         CardBagOpenPanel open = main.PupopPanelTrans.GetComponentInChildren<CardBagOpenPanel>(true);
         GameSession.RunUntil("opened cards", () => open.IsShowing && open.NotifyOpenCardContainer.GetComponentsInChildren<CardBagOpenCardResult>().Length == 4);
@@ -63,14 +63,14 @@ public class MallTests
         Assert.Empty(player.SelectingCards);
         Assert.Equal(owned + 1, player.Cards[chosen]);
 
-        // J9: share hands the screenshot to the share stand-in
+        // share hands the screenshot to the share stand-in
         int shares = WXShareService.ShareCount;
         Click(open.BtnShare);
         Assert.Equal(shares + 1, WXShareService.ShareCount);
         Assert.EndsWith("Screenshot.png", WXShareService.LastImagePath);
         Click(open.BtnClose);
 
-        // J12: a recharge ends unpaid and credits nothing
+        // a recharge ends unpaid and credits nothing
         long gold = player.Gold;
         MallPanel mall = main.MallPanelGO.GetComponent<MallPanel>();
         Click(mall.TglGold);
@@ -82,7 +82,7 @@ public class MallTests
         Assert.Equal(gold, player.Gold);
         Assert.Equal(gold, Me().Gold);
 
-        // J13: draw 10 shows the drawn card and fragments go down, once for a double tap
+        // draw 10 shows the drawn card and fragments go down, once for a double tap
         Click(main.TglHome);
         int fragments = Me().CardFragment;
         Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnDrawOrangePanel);

@@ -3,7 +3,7 @@ using System.Threading;
 using Xunit;
 
 /// <summary>
-/// Issue 7 on the session's live connection: replies and pushes reach the main thread, and Kernel's
+/// On the session's live connection: replies and pushes reach the main thread, and Kernel's
 /// reconnect logs in again on a new connection and sends the requests the old one lost again.
 /// </summary>
 [Collection("Engine")]

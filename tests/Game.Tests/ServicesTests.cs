@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
-/// J27 on the session's start: the login's system message reaches the ticker, the transfer and
+/// Services on the session's start: the login's system message reaches the ticker, the transfer and
 /// network overlays show on the way into the main scene, and after the server goes away and comes
 /// back the heartbeat watchdog logs in again by token while the main scene stays. The server that
 /// comes back is a fresh one, so this class runs last of the session's.

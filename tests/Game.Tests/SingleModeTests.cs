@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
-/// J21, J22, J23 on the session's start, walking the jobs in order: a chapter's levels, the deck
+/// Single mode and the faction war on the session's start, walking the jobs in order: a chapter's levels, the deck
 /// preview, a solo level's battle won and its faction exp and reward panel; the newbie level's
 /// recorded tutorial battle played to its end; the faction war map from the server, a stronghold's
 /// detail and an attack that spends loyal points; back on the home panel for the next class.
@@ -29,7 +29,7 @@ public class SingleModeTests
         EventSystem.Click(main.TglHome.gameObject);
         GameSession.RunUntil("home tab", () => main.MainScenePanelGO.activeInHierarchy);
 
-        // J21: single mode -> the Shu chapter's levels -> deck preview -> battle
+        // single mode -> the Shu chapter's levels -> deck preview -> battle
         EventSystem.Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginSingleMode.gameObject);
         SingleModePanel single = main.SingleModePanelGO.GetComponent<SingleModePanel>();
         GameSession.RunUntil("single mode panel", () => single.IsShowing);
@@ -47,7 +47,7 @@ public class SingleModeTests
         EventSystem.Click(deck.BtnSlt.gameObject);
         PlaySoloBattle();
 
-        // J21: back home the faction exp panel shows the level's exp (Shu) and the reward
+        // back home the faction exp panel shows the level's exp (Shu) and the reward
         main = GameSession.Instance.Main();
         SingleModeForceEXPPanel exp = null;
         GameSession.RunUntil("faction exp panel", () => CloseSignin(main) && null != (exp = main.PupopPanelTrans.GetComponentInChildren<SingleModeForceEXPPanel>())
@@ -57,7 +57,7 @@ public class SingleModeTests
         Assert.True(GameSession.Shows(exp.ItemContainer.gameObject, "x" + GameServer.Mission.WinDust), "the reward's dust is shown");
         Assert.Contains(102L, player.UnlockedLevels);
 
-        // J22: the newbie level replays the recorded tutorial battle to its end
+        // the newbie level replays the recorded tutorial battle to its end
         EventSystem.Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginSingleMode.gameObject);
         single = main.SingleModePanelGO.GetComponent<SingleModePanel>();
         GameSession.RunUntil("single mode panel", () => single.IsShowing);
@@ -70,7 +70,7 @@ public class SingleModeTests
         GameSession.RunUntil("record played through", () => !GuideManager.Instance.IsGuideBattleActive && 1 == player.GuideBattleLevel);
         main = GameSession.Instance.Main();
 
-        // J23: faction war map from the server -> stronghold 4 -> detail -> attack with loyal points
+        // faction war map from the server -> stronghold 4 -> detail -> attack with loyal points
         EventSystem.Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnFactionWarPanel.gameObject);
         FactionWarMapPanel map = main.FactionWarPanelGO.GetComponent<FactionWarMapPanel>();
         GameSession.RunUntil("faction war map", () => map.IsShowing && FactionWarManager.Ins.LastRefreshTimeStampMapPanel > 0

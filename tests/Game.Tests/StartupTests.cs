@@ -10,7 +10,7 @@ public class StartupTests
     [Fact]
     public void StartShowsLoginScreenAndEnterOpensMainSceneWithThePlayersData()
     {
-        // J1: Main -> config -> resource check -> Kernel.Init -> login scene; the server's newer set
+        // Main -> config -> resource check -> Kernel.Init -> login scene; the server's newer set
         // (0.0.2: patch_0_0_2.zip) is downloaded, SHA1-checked and unpacked before Kernel starts
         GameSession session = GameSession.Instance;
         Assert.True(session.UnpackedBeforeKernel);
@@ -23,7 +23,7 @@ public class StartupTests
         AnnouncePanel announce = GameSession.LoginAnnounce();
         Assert.True(null != announce && announce.IsShowing, "the login screen shows its announce panel");
 
-        // J2: the enter button logs in and the main scene opens with the player's base info
+        // the enter button logs in and the main scene opens with the player's base info
         session.Main();
         Assert.True(Kernel.Instance.IsPlayerLogined);
         Assert.True(InfoManager.Instance.CurPlayerInfo.PlayerID > 0);
