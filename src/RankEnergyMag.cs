@@ -57,17 +57,17 @@ public class RankEnergyMag
             }
             else
             {
-                DateTime curData = new DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
+                DateTime curDate = new DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
                 bool isFindValidData = false;
                 int i = 1;
                 // Search limit in minutes. Each energy point takes 120 minutes, so with a maximum
                 // of 10 the limit is 1200.
-                int maxEnergyVal = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy * 120;
+                int maxMinutes = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy * 120;
                 // Steps forward one minute at a time until now plus i minutes reaches the recovery
                 // time. i ends as the minutes left, capped at the limit.
                 while (!isFindValidData)
                 {
-                    if (DateTime.Compare(curData.AddMinutes(i * 1), restoreTime) >= 0)
+                    if (DateTime.Compare(curDate.AddMinutes(i), restoreTime) >= 0)
                     {
                         isFindValidData = true;
                     }
@@ -76,7 +76,7 @@ public class RankEnergyMag
                         i++;
                     }
 
-                    if (i == maxEnergyVal)
+                    if (i == maxMinutes)
                     {
                         isFindValidData = true;
                     }
@@ -84,7 +84,7 @@ public class RankEnergyMag
 
                 // Reaching the limit means the recovery time is at least a full refill away, so no
                 // energy has come back yet.
-                if (i == maxEnergyVal)
+                if (i == maxMinutes)
                 {
                     PowerValue = 0;
                 }
@@ -92,8 +92,8 @@ public class RankEnergyMag
                 {
                     // Minutes already recovered, divided by 120 per point. For example, with a
                     // maximum of 10 and 250 minutes left: (1200 - 250) / 120 = 7.
-                    int saveSec = (InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy * 120 - i);
-                    PowerValue = (saveSec) / 120;
+                    int savedMinutes = InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy * 120 - i;
+                    PowerValue = savedMinutes / 120;
                 }
 
             }
@@ -155,17 +155,16 @@ public class RankEnergyMag
     /// </summary>
     private void DealSaveData()
     {
-        // Named in seconds but used as minutes: each missing point adds 120 minutes. For example,
-        // 3 missing gives 360 minutes until full.
-        int remainSeconds = (InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy - PowerValue) * 120;
-        if (remainSeconds <= 0)
+        // Each missing point adds 120 minutes. For example, 3 missing gives 360 minutes until full.
+        int remainMinutes = (InfoManager.Instance.CurPlayerInfo.MatchmakingRankedMaxEnergy - PowerValue) * 120;
+        if (remainMinutes <= 0)
         {
             NoteRecoverDate(System.DateTime.Now.Month, System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute);
         }
         else
         {
-            DateTime addedData = System.DateTime.Now.AddMinutes(remainSeconds);
-            NoteRecoverDate(addedData.Month, addedData.Day, addedData.Hour, addedData.Minute);
+            DateTime addedDate = System.DateTime.Now.AddMinutes(remainMinutes);
+            NoteRecoverDate(addedDate.Month, addedDate.Day, addedDate.Hour, addedDate.Minute);
         }
 
     }
