@@ -450,7 +450,7 @@ public class GuideElement : ImplMonoBehaviour
             }
             // A child whose index is behind the stored progress is finished and skipped, unless it
             // ignores the index or is forced to wait.
-            if (!curGuideStep.IgnoreGuideIndex && !curGuideStep.ForceWaitToComplete && curGuideStep.GuideIndex < curGuideIndex)
+            if (IsBehindProgress(curGuideStep, curGuideIndex))
             {
                 curGuideStep.FinishGuide();
                 continue;
@@ -473,10 +473,15 @@ public class GuideElement : ImplMonoBehaviour
         // When every child is passed without a break and the last child examined has finished or
         // was skipped as behind the stored progress, this guide finishes.
         if (i >= childCount && null != curGuideStep && (curGuideStep.Finished
-            || (curGuideStep.gameObject.activeSelf && !curGuideStep.IgnoreGuideIndex && !curGuideStep.ForceWaitToComplete && curGuideStep.GuideIndex < curGuideIndex)))
+            || (curGuideStep.gameObject.activeSelf && IsBehindProgress(curGuideStep, curGuideIndex))))
         {
             DoGuideFinish();
         }
+    }
+
+    private static bool IsBehindProgress(GuideElement step, Int32 curGuideIndex)
+    {
+        return !step.IgnoreGuideIndex && !step.ForceWaitToComplete && step.GuideIndex < curGuideIndex;
     }
 
     private void Update()
