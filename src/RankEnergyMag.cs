@@ -46,8 +46,7 @@ public class RankEnergyMag
         else
         {
             // The year is the latest that keeps the stored time within a full recovery from now.
-            // powerSec is never written by
-            // NoteRecoverDate, so it reads as 0.
+            // powerSec is never written by NoteRecoverDate, so it reads as 0.
             DateTime restoreTime = ResolveRecoverDate(PlayerPrefs.GetInt("powerMonth"), PlayerPrefs.GetInt("powerDay"), PlayerPrefs.GetInt("powerHour"), PlayerPrefs.GetInt("powerMinute"), PlayerPrefs.GetInt("powerSec"));
             // Once the stored recovery time has passed, energy counts as fully recovered.
             if(DateTime.Compare(System.DateTime.Now, restoreTime) >= 0)
