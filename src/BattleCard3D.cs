@@ -643,6 +643,9 @@ public class BattleCard3D : BattleBaseCard3D {
 		// Works on a copy because matched keywords are removed and compose keywords appended; the
 		// caller's list stays unchanged.
 		var tempList = new List<GameConst.CardKeyWord>(keywordList);
+		// Compose keywords replace their sources before the diff, so a combo's effect is kept while
+		// the combo holds and its sources get no effects of their own.
+		ParseComposeKeywords(tempList);
 
 		GameConst.CardKeyWord tempKeywordType;
 		// Existing effects whose keyword is still present are kept and that keyword is struck from
@@ -667,10 +670,6 @@ public class BattleCard3D : BattleBaseCard3D {
 				continue;
 			}
 		}
-
-		// Compose keywords are added after the diff, so whatever remains in the list, including a
-		// matched combo name, gets a new effect.
-		ParseComposeKeywords(tempList);
 
 		for (int i = tempList.Count - 1; i >= 0; --i) {
 			tempKeywordType = tempList[i];

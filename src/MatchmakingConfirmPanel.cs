@@ -135,8 +135,8 @@ public class MatchmakingConfirmPanel : BaseUI
     }
 
     /// <summary>
-    /// Runs every frame while active. On expiry it sends the normal-mode reject and hides, whatever
-    /// the current mode.
+    /// Runs every frame while active. On expiry it sends the reject of the current mode (ranked, or
+    /// else normal) and hides.
     /// </summary>
     private void Update()
     {
@@ -145,7 +145,10 @@ public class MatchmakingConfirmPanel : BaseUI
         TextCountDown.text = _cachedTime.ToString("0");
         if (_cachedTime < 0f)
         {
-            MatchmakingManager.Instance.RPCMatchmakingConfirmReject(null);
+            if (curMatchMode == MatchMode.rank)
+                MatchmakingManager.Instance.RPCMatchmakingRankedConfirmReject(null);
+            else
+                MatchmakingManager.Instance.RPCMatchmakingConfirmReject(null);
             Show(false);
         }
     }
@@ -168,10 +171,23 @@ public class MatchmakingConfirmPanel : BaseUI
     }
 
     /// <summary>
-    /// Refuse always uses the normal reject call and hides only once the server reports success.
+    /// Refuse sends the reject of the current mode (ranked, or else normal) and hides only once the
+    /// server reports success.
     /// </summary>
     private void OnBtnRefuse()
     {
+        if (curMatchMode == MatchMode.rank)
+        {
+            MatchmakingManager.Instance.RPCMatchmakingRankedConfirmReject((rpcRsp) =>
+            {
+                var rsp = rpcRsp as SprotoType.c2s.matchmaking_ranked_confim_reject.response;
+                if (rsp.result == true)
+                {
+                    Show(false);
+                }
+            });
+            return;
+        }
         MatchmakingManager.Instance.RPCMatchmakingConfirmReject((rpcRsp) =>
         {
             var rsp = rpcRsp as SprotoType.c2s.matchmaking_normal_confim_reject.response;

@@ -275,11 +275,11 @@ public class MatchmakingWaitingPanel : BaseUI
     {
 		EnemyInfoLayoutGO.SetActive(show);
 		bool noShow = !show;
+		UnknowInfoLayoutGO.SetActive(noShow);
 		if (noShow)
         {
-			UnknowInfoLayoutGO.SetActive(noShow);
+			UpdateFactionEffect(GameConst.CardFaction.kUnknow, FactionEffectGOsEnemy);
 		}
-		UpdateFactionEffect(GameConst.CardFaction.kUnknow, FactionEffectGOsEnemy);
     }
 
 	private void UpdateTitle(bool startup)

@@ -134,10 +134,8 @@ public class SingleDeckScanPanel : BaseUI {
 		LayoutRebuilder.MarkLayoutForRebuild (CardOtherStaContainer as RectTransform);
 		LayoutRebuilder.MarkLayoutForRebuild (CardOtherUnitContainer as RectTransform);
 		//创建关卡奖励
+		Util.ClearChild(RewaidContainer);
 		if (data.CurChapterReward.Length > 0) {
-			// The reward list is cleared only when the new level has rewards, so a level without
-			// rewards keeps the previous level's items.
-			Util.ClearChild(RewaidContainer);
 			for (int i = 0; i < data.CurChapterReward.Length; i++) {
 				CreateGenerRewatdItem (data.CurChapterReward[i]);
 			}

@@ -3,7 +3,7 @@
 // player waiting in the same mode is paired at once, else after StandInWaitMs the stand-in opponent
 // takes the other seat (already agreed). The pair gets *_require_confirm_match {start_time, timeout}
 // and *_notify_match_status {player_id, confirmed}; when every seat agreed the battle starts
-// (Battle.Start: gameplay_startup) and *_leave_match_queue follows. A reject (either mode's), a leave
+// (Battle.Start: gameplay_startup) and *_leave_match_queue follows. The mode's reject, a leave
 // while confirming or the confirm timeout cancels the pair: *_cancel_confirm_match and
 // *_leave_match_queue to each player. leave_match while waiting: *_leave_match_queue.
 // Ranked: a begin without energy is refused; each ranked battle spends one energy, a win adds one
@@ -72,9 +72,8 @@ namespace GameServer
             Handlers.Add<Protocol.c2s.matchmaking_ranked_leave_match>((c, r) => new C2S.matchmaking_ranked_leave_match.response { result = Leave(c, ModeRanked) });
             Handlers.Add<Protocol.c2s.matchmaking_normal_confim_agree>((c, r) => new C2S.matchmaking_normal_confim_agree.response { result = Agree(c, ModeNormal) });
             Handlers.Add<Protocol.c2s.matchmaking_ranked_confim_agree>((c, r) => new C2S.matchmaking_ranked_confim_agree.response { result = Agree(c, ModeRanked) });
-            // The client's confirm panel sends the normal reject in both modes.
-            Handlers.Add<Protocol.c2s.matchmaking_normal_confim_reject>((c, r) => new C2S.matchmaking_normal_confim_reject.response { result = Reject(c) });
-            Handlers.Add<Protocol.c2s.matchmaking_ranked_confim_reject>((c, r) => new C2S.matchmaking_ranked_confim_reject.response { result = Reject(c) });
+            Handlers.Add<Protocol.c2s.matchmaking_normal_confim_reject>((c, r) => new C2S.matchmaking_normal_confim_reject.response { result = Reject(c, ModeNormal) });
+            Handlers.Add<Protocol.c2s.matchmaking_ranked_confim_reject>((c, r) => new C2S.matchmaking_ranked_confim_reject.response { result = Reject(c, ModeRanked) });
         }
 
         private static bool Begin(Connection c, long mode, long deckId)
@@ -155,12 +154,12 @@ namespace GameServer
             return true;
         }
 
-        private static bool Reject(Connection c)
+        private static bool Reject(Connection c, long mode)
         {
             lock (_lock)
             {
                 List<Entry> queue = _queues.GetOrCreateValue(c.Server);
-                Entry entry = queue.Find(e => e.Player == c.Player && e.Match != null);
+                Entry entry = queue.Find(e => e.Player == c.Player && e.Mode == mode && e.Match != null);
                 if (entry == null)
                     return false;
                 entry.Conn = c;

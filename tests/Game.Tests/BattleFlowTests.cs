@@ -6,7 +6,7 @@ using Xunit;
 /// Matches on the session's start, through the panels as a player clicks them: a casual match from
 /// the hub's button (deck, waiting, confirm) into the battle scene, the mulligan, the leader pick,
 /// a hand card dragged onto its row and a pass each turn until the result panel, then back to
-/// the main scene; the rank panel's energy and top 10, a queue left, ranked matches that spend
+/// the main scene; the rank panel's energy and top 10, a queue left, a ranked confirm refused or left to run out, ranked matches that spend
 /// energy and end by surrender, the energy shop offered without energy, and the season's reward.
 /// </summary>
 [Collection("Engine")]
@@ -22,6 +22,10 @@ public class BattleFlowTests
 
         // begin -> deck -> waiting -> the confirm after the stand-in's wait -> agree -> battle
         GameObject scene = StartMatch(main, main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginMatch.gameObject);
+        // the waiting panel shows the opponent in place of the unknown one, with its faction's effect
+        MatchmakingWaitingPanel waiting = UIManager.Instance.GlobalCanvas.GetComponentInChildren<MatchmakingWaitingPanel>();
+        Assert.True(waiting.EnemyInfoLayoutGO.activeSelf && !waiting.UnknowInfoLayoutGO.activeSelf, "the opponent replaces the unknown one");
+        Assert.Contains(waiting.FactionEffectGOsEnemy, e => e.activeSelf);
 
         // keep the hand, pick the first leader, play a card a turn, then pass
         BattleConfirmHandCardPanel hand = null;
@@ -117,6 +121,24 @@ public class BattleFlowTests
                 EventSystem.Click(daily.BtnClose.gameObject);
             return null != main.PupopPanelTrans.GetComponentInChildren<RankCompleteRewardPanel>();
         });
+    }
+
+    [Fact]
+    public void RankedConfirmRefusedOrTimedOutLeavesTheQueue()
+    {
+        MainSceneController main = GameSession.Instance.Main();
+        GameObject begin = OpenRank(main).BtnBeginMatch.gameObject;
+        foreach (bool refuse in new[] { true, false })
+        {
+            MatchmakingWaitingPanel waiting = Queue(main, begin);
+            MatchmakingConfirmPanel confirm = null;
+            GameSession.RunUntil("confirm panel", () => null != (confirm = UIManager.Instance.GlobalCanvas.GetComponentInChildren<MatchmakingConfirmPanel>()));
+            if (refuse)
+                EventSystem.Click(confirm.BtnRefuse.gameObject);
+            // the ranked reject, at once or when the countdown ends, calls the match off before the server's own timeout
+            GameSession.RunUntil("confirm closed", () => !confirm.gameObject.activeInHierarchy, refuse ? 2 : GameServer.MatchQueue.ConfirmSeconds + 1);
+            GameSession.RunUntil("queue left", () => !waiting.gameObject.activeInHierarchy, 2);
+        }
     }
 
     static RankPanel OpenRank(MainSceneController main)

@@ -29,6 +29,12 @@ public class SingleModeTests
         EventSystem.Click(main.TglHome.gameObject);
         GameSession.RunUntil("home tab", () => main.MainScenePanelGO.activeInHierarchy);
 
+        // level 102 has no chapter reward in this run: its preview shows none of the one before
+        BaseDataConfig.SingleModeConfigData.keyValueData[] levelConfig = BaseDataConfig.Ins.SingleModeConfig.SingleModeConfigArray;
+        int noReward = Array.FindIndex(levelConfig, l => 102 == l.kServerID);
+        BaseDataConfig.SingleModeConfigData.RewardItem[] rewards = levelConfig[noReward].CurChapterReward;
+        levelConfig[noReward].CurChapterReward = new BaseDataConfig.SingleModeConfigData.RewardItem[0];
+
         // single mode -> the Shu chapter's levels -> deck preview -> battle
         EventSystem.Click(main.MainScenePanelGO.GetComponent<MainScenePanel>().BtnBeginSingleMode.gameObject);
         SingleModePanel single = main.SingleModePanelGO.GetComponent<SingleModePanel>();
@@ -37,9 +43,19 @@ public class SingleModeTests
         SingleLevelItem[] levels = single.TogShu.transform.parent.GetComponentsInChildren<SingleLevelItem>();
         Assert.Equal(new[] { "Single_Mode_101_title", "Single_Mode_102_title" }.Select(k => GameMsgManager.GetMsg("singleMode", k)),
             levels.Select(l => l.TextTittle.text));
-        EventSystem.Click(levels[0].BtnShowCardGroup.gameObject);
         SingleDeckScanPanel scan = single.DeckScanPanelGO.GetComponent<SingleDeckScanPanel>();
-        GameSession.RunUntil("deck preview", () => scan.IsShowing && null != scan.GetComponentInChildren<DeckCardLeader>());
+        foreach (SingleLevelItem level in new[] { levels[0], levels[1], levels[0] })
+        {
+            if (scan.IsShowing)
+            {
+                EventSystem.Click(scan.BtnClose.gameObject);
+                GameSession.RunUntil("deck preview closed", () => !scan.IsShowing);
+            }
+            EventSystem.Click(level.BtnShowCardGroup.gameObject);
+            GameSession.RunUntil("deck preview", () => scan.IsShowing && null != scan.GetComponentInChildren<DeckCardLeader>());
+            Assert.Equal(level == levels[1] ? 0 : 1, scan.RewaidContainer.GetComponentsInChildren<RewardItem>().Length);
+        }
+        levelConfig[noReward].CurChapterReward = rewards;
         Assert.Equal("3", scan.TextTotalCardNum.text);
         EventSystem.Click(scan.BtnEneterBattle.gameObject);
         MatchSelectItem deck = null;
