@@ -6,8 +6,9 @@ using Xunit;
 /// Matches on the session's start, through the panels as a player clicks them: a casual match from
 /// the hub's button (deck, waiting, confirm) into the battle scene, the mulligan, the leader pick,
 /// a hand card dragged onto its row and a pass each turn until the result panel, then back to
-/// the main scene; the rank panel's energy and top 10, a queue left, a ranked confirm refused or left to run out, ranked matches that spend
-/// energy and end by surrender, the energy shop offered without energy, and the season's reward.
+/// the main scene; the rank panel's energy and top 10, a queue left, a ranked confirm refused or
+/// left to run out, ranked matches that spend energy and end by surrender, the energy shop offered
+/// without energy, and the season's reward.
 /// </summary>
 [Collection("Engine")]
 [JobOrder(7)]
